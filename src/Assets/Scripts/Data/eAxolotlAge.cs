@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum eAxolotlAge
+{
+    EGG,
+    BABY,
+    CHILD,
+    ADULT,
+    FREE
+}

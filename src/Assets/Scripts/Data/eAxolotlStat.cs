@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum eAxolotlStat
+{
+    LOVE,
+    SLEEP,
+    FOOD,
+    CLEAN
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum eChestTypes
+{
+    Normal = 0,
+    Child = 1,
+    Adult = 2
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum eCurrencyType
+{
+    coin,
+    gem,
+    fiat,
+    free
+}

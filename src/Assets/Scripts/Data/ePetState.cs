@@ -1,0 +1,5 @@
+public enum ePetState
+{
+    happy,
+    sad
+}

@@ -1,0 +1,5 @@
+internal enum eSFX
+{
+    bubbles,
+    coins,
+}

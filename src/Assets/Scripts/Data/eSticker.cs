@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public enum eSticker {
+    Experience, Coin, Map
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[SerializeField]
+public enum e_TypeOfReward
+{
+  none, give50Coins, getCatBack, getotherReward
+}

@@ -1,0 +1,6 @@
+public enum eEggTutorialStep
+{
+    INTRODUCTION,
+    PURCHASE,
+    ENDTUTORIAL
+}

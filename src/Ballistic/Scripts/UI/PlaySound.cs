@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PlaySound : MonoBehaviour
+{
+    public eSoundClips clip;
+
+    public void Play()
+    {
+        AudioManager.instance.PlaySound(clip);
+    }
+}

@@ -1,0 +1,7 @@
+namespace RensaVia.NetPromo {
+	public enum eRewardType
+	{
+		GEMS,
+		COINS
+	}
+}

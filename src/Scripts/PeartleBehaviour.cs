@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class PeartleBehaviour : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}

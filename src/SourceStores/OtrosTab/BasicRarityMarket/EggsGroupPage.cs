@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class EggsGroupPage : MonoBehaviour {
+
+	public EggsGroupMarketSlot[] slots;
+}

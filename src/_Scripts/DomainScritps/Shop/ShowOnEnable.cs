@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ShowOnEnable : MonoBehaviour {
+
+	public GameObject toShow;
+    
+	void OnEnable ()
+	{
+		toShow.SetActive(true);
+	}
+}

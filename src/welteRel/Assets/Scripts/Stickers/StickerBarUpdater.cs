@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StickerBarUpdater : MonoBehaviour {
+
+	public StickerBarUpdater() {
+	}
+	public void UpdateBar(){
+		ExperienceBehaviour.instance.UpdateCurrentSticker();
+	}
+}
