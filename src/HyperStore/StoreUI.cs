@@ -15,7 +15,7 @@ public class StoreUI : MonoBehaviour {
 	public void TransformGemsToCoins(Transform caller){
 		if (Inventory.PurchaseWithGems(1))
 		{
-			Inventory.AddGem(300);
+			Inventory.AddCoins(300);
 		}
 	}
 	public void TriggerTestStorePurcaseGems(StoreButtonUI caller){

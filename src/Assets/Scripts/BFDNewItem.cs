@@ -1,4 +1,3 @@
-using DG.Tweening;
 using Google2u;
 using TMPro;
 using UnityEngine;

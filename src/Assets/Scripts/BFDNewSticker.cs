@@ -1,4 +1,3 @@
-using DG.Tweening;
 using Google2u;
 using TMPro;
 using UnityEngine;
@@ -29,6 +28,6 @@ public class BFDNewSticker : MonoBehaviour
 
     public void ShareScreen()
     {
-        AxolScreenShare.instance.TakeScreenshot(true);
+        AxolScreenShare.instance.TakeScreenshot(true, 2);
     }
 }

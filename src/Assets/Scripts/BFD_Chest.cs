@@ -1,4 +1,3 @@
-using DG.Tweening;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,10 +12,10 @@ public class BFD_Chest : MonoBehaviour
 
 	public void TriggerBFD(int ItemID)
 	{
-		itemImage.sprite = ItemController.GetSprite(ItemID);
+		itemImage.sprite = ItemController.GetSprite(ItemID, 0);
 		gameObject.SetActive(true);
 
-		itemDescription.UpdateText(LanguageWizard.GetItemDescription(ItemID));
+		itemDescription.UpdateText(LanguageWizard.GetItemDescription(ItemID, 0));
 		shareButton.SetActive(true);
 	}
 
@@ -37,7 +36,7 @@ public class BFD_Chest : MonoBehaviour
 
 	public void ShareScreen()
 	{
-		AxolScreenShare.instance.TakeScreenshotRect(screenshotRect, true);
+		AxolScreenShare.instance.TakeScreenshotRect(screenshotRect, true, 1);
 		shareButton.SetActive(false);
 	}
 }

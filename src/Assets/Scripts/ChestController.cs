@@ -1,13 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum eChestSlotState
-{
-    Locked,
-    Empty,
-    Brewing,
-    Ready
-}
 
 public static class ChestController
 {

@@ -52,5 +52,10 @@ public enum eSoundClips
     giggle3,
     no1,
     no2,
-    no3
+    no3,
+    PISCANDO2,
+    PISCANDO3,
+    WIN1,
+    WIN2,
+    WIN3
 }

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using FENLAVIA.Mechanics.Replicator;
-using FENLAVIA.Merchandising;
-using TinyTeam.UI;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.SocialPlatforms;
 
 public static class AxolotlEvolution
 {

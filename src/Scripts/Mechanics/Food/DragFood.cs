@@ -1,4 +1,3 @@
-using FENLAVIA.Mechanics.Replicator;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;

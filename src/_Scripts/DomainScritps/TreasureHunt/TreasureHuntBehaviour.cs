@@ -200,7 +200,7 @@ public class TreasureHuntBehaviour : MonoBehaviour
 
             CanvasManager.instance.BfdChest.TriggerBFD(randomItem);
 
-            ItemController.UnlockItem(randomItem);
+            ItemController.UnlockItem(randomItem, 0);
             PlayerPrefs.SetInt("LastItemID", randomItem);
             Pearltle.canOpen = true;
             CarriesChest = false;

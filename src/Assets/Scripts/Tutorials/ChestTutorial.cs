@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class ChestTutorial : MonoBehaviour
+{
+    public static ChestTutorial instance;
+
+    public int currentStep;
+    public GameObject[] steps;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    public void PlayStep(eChestTutotrialStep step)
+    {
+        currentStep = (int)step;
+        bool end = step == eChestTutotrialStep.ENDTUTORIAL;
+        if (end)
+            PlayerPrefs.SetString(TutorialManager.chestTutorialKey, "DONE");
+
+        for (int i = 0; i < steps.Length; i++)
+            steps[i].SetActive(!end && i == currentStep);
+    }
+}
