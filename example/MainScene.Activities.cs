@@ -1,0 +1,244 @@
+// The main scene: activities. The treasure hunt and its cove, the party, crustaceans, ads, the golden cat,
+// sharing, the minigames, and the tutorials (made last: TutorialManager's Awake uses what is above).
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using static Build;
+
+public static partial class MainScene
+{
+    static void Activities()
+    {
+        var love = Add<LoveBehaviour>("Activities");
+        var hunger = Add<HungerBehaviour>("Activities");
+        var hunt = Add<TreasureHuntBehaviour>("Canvas/Activities/Hunt");
+        hunt.treasureHuntButton = Btn("Canvas/Activities/Hunt/Button", hunt.Trigger);
+        hunt.buttonAnimator = Add<Animator>("Canvas/Activities/Hunt");
+        Btn("Canvas/Activities/Hunt/Travel", hunt.Travel);
+        Txt("Canvas/Activities/Hunt/Travel/Price", hunt.travelCost.ToString());
+        hunt.tapTutorial = Off("Canvas/Activities/Hunt/TapTutorial");
+        hunt.fullChestPopUp = Off("Canvas/Activities/Hunt/FullChest");
+        hunt.lovBehRef = love;
+        hunt.hungBehRef = hunger;
+        hunt.animTransition = transition;
+        hunt.treasureCove = canvas.treasureCove;
+
+        var cove = Add<WorldItemsManager>("TreasureCove");
+        cove.worldID = 0;
+        cove.goBackUI = Off("Canvas/CoveUI/Back");
+        Btn("Canvas/CoveUI/Back", cove.OnExit);
+        cove.tanksAbeEdit = Go("Aquarium/Decor");
+        cove.toHide = new[] { Go("Canvas/Main"), Go("Canvas/Money"), Go("Aquarium/Plants") };
+        cove.treasureCovePos = Go("TreasureCove/Floor", 0, -3).transform;
+        cove.animTransition = transition;
+        var description = Add<LoadItemDescription>("Canvas/CoveUI");
+        description.descriptionBox = Off("Canvas/CoveUI/Description");
+        description.description = Txt("Canvas/CoveUI/Description/Text");
+        Btn("Canvas/CoveUI/Description", () => description.descriptionBox.SetActive(false));
+        cove.items = Many(ItemController.ItemLimits[0], i =>
+        {
+            Spr("TreasureCove/Item" + i, "Item_" + i).transform.localPosition = new Vector3(-12 + 24f * i / ItemController.ItemLimits[0], -4 + i % 3, 0);
+            Add<Button>("TreasureCove/Item" + i).onClick.AddListener(() => description.OnTap(i));
+            return Go("TreasureCove/Item" + i);
+        });
+        cove.gameObject.SetActive(false);
+
+        var chest = canvas.BfdChest;
+        Set(chest, "itemImage", Img("Canvas/BFDChest/Item", "Empty"));
+        Set(chest, "itemDescription", Txt("Canvas/BFDChest/Description"));
+        chest.itemsWorldManagerRef = cove;
+        chest.shareButton = Btn("Canvas/BFDChest/Share", chest.ShareScreen).gameObject;
+        chest.screenshotRect = (RectTransform)chest.transform;
+        Btn("Canvas/BFDChest/Reward", chest.GiveReward);
+        Btn("Canvas/BFDChest/Exit", chest.ExitBFD);
+        chest.gameObject.SetActive(false);
+
+        var party = Add<PartyEnable>("Canvas/Activities/Party");
+        party.partyButton = Btn("Canvas/Activities/Party/Button", party.StartParty).gameObject;
+        Txt("Canvas/Activities/Party/Button/Price", "100");
+        party.partyAnim = Add<Animator>("Canvas/Activities/Party");
+        party.exp = 1;
+        party.partyCost = 100;
+        party.partyMus = Add<PartyMusic>("Game");
+        party.partyMus.source = Add<AudioSource>("Game/Music");
+        party.partyMus.partyClip = Assets.Clip("partyMusic");
+        party.tapTutorial = Off("Canvas/Activities/Party/TapTutorial");
+
+        var crabs = Add<CrustaceanManager>("Crustaceans");
+        Set(crabs, "_closeButton", canvas.treasureUICloseButton);
+        crabs.allCrustaceans = Many(6, i =>
+        {
+            string at = "Crustaceans/Crab" + i;
+            Spr(at, "Crab").transform.localPosition = new Vector3(-4 + 1.6f * i, -8, 0);
+            Add<Animator>(at);
+            var crab = Add<SceneCrustaceans>(at);
+            crab.gameObject.SetActive(false);
+            return crab;
+        }).ToList();
+
+        var ad = Add<RewardedAd>("Game");
+        ad.rewardedAdObject = canvas.adPopUp;
+        Btn("Canvas/Main/AdBubble", ad.RedeemAd);
+        var xp = Add<RewardedXPAD>("Game");
+        xp.rewardedAdObject = Off("Canvas/Main/XPAdBubble");
+        Btn("Canvas/Main/XPAdBubble", xp.RedeemAd);
+        var medusa = Add<MedusadBehaviour>("Game");
+        medusa.rewardedAdObject = Off("Medusa", 3, 2);
+        medusa.medusadAnimator = Add<Animator>("Medusa");
+        Spr("Medusa");
+        Add<Button>("Medusa").onClick.AddListener(medusa.RedeemAd);
+        var cat = Add<FlyingAd>("Game");
+        cat.SceneCatObject = Off("GoldenCat", -3, 3);
+        Spr("GoldenCat");
+        var catTap = Add<Button>("GoldenCat");
+        catTap.onClick.AddListener(cat.GiveReward);
+        PlayerHost.Wire(catTap.onClick, cat, "GiveSingleReward");
+
+        var pearltle = Add<Pearltle>("Canvas/Main/Pearltle");
+        pearltle.dailyReward = canvas.dailyReward;
+        Btn("Canvas/Main/Pearltle", pearltle.OpenPearltle);
+        Btn("Canvas/DailyReward/Close", () => canvas.dailyReward.SetActive(false));
+
+        var share = Add<BFDTakeScreenshotAndShare>("Canvas/Main/Upper/Share");
+        share.goToHide = new[] { Go("Canvas/Main/Lower") };
+        share.goToShow = new GameObject[0];
+        share.canvasToHide = new CanvasGroup[0];
+        share.screeenShotArea = (RectTransform)Go("Canvas").transform;
+        share.logo = Go("Canvas/Logo");
+        Btn("Canvas/Main/Upper/Share", share.TakeScreenshot);
+        Go("Aquarium/Plants");
+        var drag = Add<CameraDrag>("Aquarium");
+        drag.mCamera = camera;
+        drag.MainCanvasGroup = Add<CanvasGroup>("Canvas");
+        drag.TargetFocus = Go("Pet").transform;
+        drag.limitMinX = -15;
+        drag.limitMaxX = 15;
+        drag.mCollider = Add<BoxCollider2D>("Aquarium");
+        ((BoxCollider2D)drag.mCollider).size = new Vector2(40, 20);
+        Add<FunBehaviour>("Canvas/Main/Lower/PlayButton").fillImage = Img("Canvas/Main/Lower/PlayButton/Fill", "Bar");
+        canvas.playButton.onClick.AddListener(() => canvas.playButton.GetComponent<FunBehaviour>().StartGame("Snake"));
+        Add<FunBehaviour>("Canvas/Main/Lower/PlayButton").funTimer = Add<FunTimer>("Timers");
+    }
+
+    static void Minigames()
+    {
+        var menu = Add<MiniGameMenu>("Canvas/Main/MinigameMenu");
+        Add<Animator>("Canvas/Main/MinigameMenu");
+        menu.menu = Go("Canvas/Main/MinigameMenu/Menu");
+        Btn("Canvas/Main/Lower/MinigameButton", menu.Toggle);
+        string[] games = { "Bubbles", "Dance", "Ball" };
+        var starts = games.Select(g =>
+        {
+            var bubble = Add<MinigameBubble>("Canvas/Main/MinigameMenu/Menu/" + g);
+            bubble.miniGameMenu = menu;
+            Btn("Canvas/Main/MinigameMenu/Menu/" + g, bubble.OnPointerClick);
+            return bubble;
+        }).ToArray();
+        canvas.exitMinigameBubbles = Btn("Canvas/Minigames/ExitBubbles", starts[0].FinishGame);
+        canvas.exitMinigameDance = Btn("Canvas/Minigames/ExitDance", starts[1].FinishGame);
+        canvas.exitMinigameBall = Btn("Canvas/Minigames/ExitBall", starts[2].FinishGame);
+
+        // Bubbles rise; a popped one's clip shows the pop and sends it back down.
+        starts[0].miniGame = canvas.minigameBubbles = Off("Minigames/Bubbles", 0, 0);
+        Image bubbleBar = Img("Canvas/Minigames/BubbleBar", "Bar");
+        for (int i = 0; i < 6; i++)
+        {
+            string at = "Minigames/Bubbles/Bubble" + i;
+            var bubble = Add<Bubble>(at);
+            Spr(at, "Bubble");
+            bubble.isBomb = i == 5;
+            bubble.bubbles = Assets.Sprites("Bubble", 3);
+            bubble.popSprite = S("BubblePop");
+            bubble.bombSprite = S("Bomb");
+            bubble.fill = bubbleBar;
+            var anim = Add<Animator>(at);
+            PlayerHost.ClipEvent(anim, "Pop", 0.1f, "ChangePopSprite");
+            PlayerHost.ClipEvent(anim, "Pop", 0.5f, "ResetPositionAndColor");
+        }
+
+        var dance = Add<MemoryDanceGame>("Canvas/Dance");
+        starts[1].miniGame = canvas.minigameDance = dance.gameObject;
+        dance.arrowImages = Many(5, i => (RectTransform)Img("Canvas/Dance/Arrow" + i, "Arrow").transform);
+        dance.arrowFillImages = Many(5, i => Img("Canvas/Dance/Arrow" + i + "/Fill", "ArrowFill"));
+        dance.stepNumber = 5;
+        dance.swipeText = Txt("Canvas/Dance/Text");
+        Add<Animator>("Canvas/Dance/Text");
+        dance.inpManagerRef = Add<InputManager>("Game");
+        dance.rightColor = Color.white;
+        dance.wrongColor = Color.black;
+        dance.rightSprite = S("ArrowRight");
+        dance.wrongSprite = S("ArrowWrong");
+        dance.fill = Img("Canvas/Minigames/DanceBar", "Bar");
+        dance.gameObject.SetActive(false);
+
+        // Balls fall from the pivot to one of three lanes; the catcher follows taps left and right.
+        var ball = Add<BallMinigame>("Minigames/Ball");
+        starts[2].miniGame = canvas.minigameBall = ball.gameObject;
+        ball.moveCurve = Linear;
+        ball.minItemTime = 1.5f;
+        ball.maxItemTime = 2.5f;
+        ball.shootingPivot = Go("Minigames/Ball/Pivot", 0, 6).transform;
+        ball.finalPositions = Many(3, i => Go("Minigames/Ball/Lane" + i, -3 + 3 * i, -8).transform);
+        ball.catcher = Spr("Minigames/Ball/Catcher", "Catcher").transform;
+        ball.basket = Off("Minigames/Ball/Basket");
+        GameObject[] caught = Many(5, i => Spr("Minigames/Ball/Basket/Ball" + i, "Ball").gameObject);
+        Image ballBar = Img("Canvas/Minigames/BallBar", "Bar");
+        ball.items = Many(4, i =>
+        {
+            var item = Add<BallMinigame_CatchItem>("Minigames/Ball/Item" + i);
+            Spr("Minigames/Ball/Item" + i, "Ball");
+            item.speed = 2;
+            item.xCurve = Linear;
+            item.yCurve = Linear;
+            item.fill = ballBar;
+            item.basketBalls = caught;
+            return item;
+        });
+        ball.gameObject.SetActive(false);
+    }
+
+    static void Tutorial()
+    {
+        var tutorial = Add<FirstTutorial>("Canvas/Tutorial");
+        experience.firstTutRef = tutorial;
+        tutorial.dialog = Go("Canvas/Tutorial/Dialog");
+        tutorial.animText = Add<AnimatedGameText>("Canvas/Tutorial/Dialog");
+        Btn("Canvas/Tutorial/Dialog", tutorial.animText.Next);
+        tutorial.animText.label = Txt("Canvas/Tutorial/Dialog/Text");
+        tutorial.dialogArrow = Go("Canvas/Tutorial/Dialog/Arrow");
+        tutorial.nextButtonPanel = Btn("Canvas/Tutorial/Next", tutorial.animText.Next).gameObject;
+        tutorial.tutorialHand = Off("Canvas/Tutorial/Hand");
+        tutorial.foodHand = Off("Canvas/Tutorial/FoodHand");
+        tutorial.gachaHand = Off("Canvas/Tutorial/GachaHand");
+        tutorial.evoTap = Off("Canvas/Tutorial/EvoTap");
+        tutorial.popUp = Off("Canvas/Tutorial/PopUp");
+        tutorial.tutorialTextPop = Txt("Canvas/Tutorial/PopUp/Text");
+        tutorial.dirtPassing = Off("Canvas/Tutorial/DirtPassing");
+        tutorial.screenBlock = Off("Canvas/Tutorial/ScreenBlock");
+        tutorial.signalArrow = Off("Canvas/Tutorial/SignalArrow");
+        tutorial.showerArrow = Off("Canvas/Tutorial/ShowerArrow");
+        tutorial.showerhead = Add<ShowerheadBehaviour>("Shower");
+        tutorial.hBehavRef = Add<HungerBehaviour>("Activities");
+        tutorial.minigameMenu = Add<MiniGameMenu>("Canvas/Main/MinigameMenu");
+        tutorial.retryButtonGacha = Go("Canvas/Gacha/Retry");
+        tutorial.activities = Go("Canvas/Activities");
+
+        var chestTutorial = Add<ChestTutorial>("Canvas/ChestTutorial");
+        chestTutorial.steps = Many(4, i => Off("Canvas/ChestTutorial/Step" + i));
+        var eggTutorial = Add<EggStoreTutorial>("Canvas/EggTutorial");
+        eggTutorial.steps = Many(3, i => Off("Canvas/EggTutorial/Step" + i));
+
+        var manager = Add<TutorialManager>("Tutorial");
+        manager.firstTutorial = tutorial.gameObject;
+        manager.chestTutorial = chestTutorial.gameObject;
+        manager.eggTutorial = eggTutorial.gameObject;
+        manager.chests = canvas.chestArea;
+        manager.exploreBubble = Off("Canvas/Activities/Hunt/Button/Bubble");
+        manager.mainUI = canvas.mainUI;
+        manager.loveBubble = Off("Canvas/Main/Lower/LoveButton/Bubble");
+        manager.feedBubble = Off("Canvas/Main/Lower/FoodButton/Bubble");
+        manager.showerBubble = Off("Canvas/Main/Lower/ShowerButton/Bubble");
+        manager.pearltle = canvas.pearltle;
+    }
+}
