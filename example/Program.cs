@@ -14,12 +14,7 @@ public static class Program
     public static int Main(string[] args)
     {
         string prefs = args.Length > 0 ? args[0] : "playerprefs.txt";
-        Assets.Register();
-        PlayerHost.RegisterScene(1, "Main", MainScene.Build);
-        PlayerHost.RegisterScene(2, "Snake", SnakeScene.Build);
-        PlayerHost.LoadPrefs(prefs);
-        PlayerHost.LoadScene(1);
-        PlayerHost.Frame();
+        Start(prefs);
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -34,7 +29,18 @@ public static class Program
         return 0;
     }
 
-    static void Command(string line)
+    /// <summary>The player starting: assets and scenes registered, PlayerPrefs loaded, the main scene loaded and a first frame run.</summary>
+    public static void Start(string prefs)
+    {
+        Assets.Register();
+        PlayerHost.RegisterScene(1, "Main", MainScene.Build);
+        PlayerHost.RegisterScene(2, "Snake", SnakeScene.Build);
+        PlayerHost.LoadPrefs(prefs);
+        PlayerHost.LoadScene(1);
+        PlayerHost.Frame();
+    }
+
+    public static void Command(string line)
     {
         string[] w = line.Split(' ', 2);
         string rest = w.Length > 1 ? w[1].Trim() : "";
