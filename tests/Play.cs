@@ -67,3 +67,33 @@ public static class Play
         return new Played { Output = output, Prefs = prefs };
     }
 }
+
+/// <summary>The same play in the test's own process, for what only a test's own call may do
+/// (a paid purchase, a ready ad): steps are typed commands or the test's calls.</summary>
+public static class InProcess
+{
+    public static Played Run(Save save, params object[] steps)
+    {
+        string file = Path.GetTempFileName();
+        File.WriteAllText(file, save?.ToString() ?? "");
+        TextWriter console = Console.Out;
+        var output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            Program.Start(file);
+            foreach (object step in steps)
+            {
+                if (step is Action call) call();
+                else { Console.WriteLine("> " + step); Program.Command((string)step); }
+            }
+            UnityEngine.PlayerHost.Quit();
+            UnityEngine.PlayerHost.SavePrefs(file);
+        }
+        finally { Console.SetOut(console); }
+        var prefs = File.ReadAllLines(file).Select(l => l.Split('\t')).Where(x => x.Length == 3).ToDictionary(x => x[0], x => x[2]);
+        File.Delete(file);
+        Assert.DoesNotContain("Exception", output.ToString());
+        return new Played { Output = output.ToString().Replace("\r", ""), Prefs = prefs };
+    }
+}
