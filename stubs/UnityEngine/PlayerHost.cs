@@ -211,7 +211,7 @@ namespace UnityEngine
         internal static void ActivationChanged(GameObject root, bool nowActive)
         {
             if (!IsLive(root)) return;
-            foreach (GameObject g in Subtree(root, false).ToList())
+            foreach (GameObject g in new[] { root }.Concat(root.transform.children.SelectMany(c => Subtree(c.gameObject, false))).ToList())
             {
                 if (nowActive) { foreach (Component c in g.components.ToList()) if (g.activeInHierarchy) Wake(c); }
                 else
