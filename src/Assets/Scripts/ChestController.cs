@@ -16,7 +16,7 @@ public static class ChestController
 
     public static void AddChest(ChestSlot slot)
     {
-        ActiveChests.Add(slot.id, slot);
+        ActiveChests[slot.id] = slot;
     }
 
     public static bool AreChestsFull()
