@@ -40,6 +40,7 @@ public class DragFood : MonoBehaviour, IDragHandler, IEndDragHandler, IBeginDrag
                 canDrag = true;
             else
             {
+                canDrag = false;
                 Debug.Log("DONT HAVE MONEY YOU POOR SOUL");
             }
         }
