@@ -58,7 +58,7 @@ public class PetSkinController : MonoBehaviour
                     gills[i].material = Skinner.instance.GetCurrentAxolotl().colorMaterial;
                     
                 }
-                if (HatsDataManager.GetCurrentHat(0) > 0)
+                if (HatsDataManager.GetCurrentHat(0) >= 0)
                 {
                     hat.sprite = HatsDataManager.GetSprite(HatsDataManager.GetCurrentHat(0));
                 }
@@ -85,7 +85,7 @@ public class PetSkinController : MonoBehaviour
                 {
                     gills[i].material = Skinner.instance.GetCurrentAxolotl().colorMaterial;
                 }
-                if (HatsDataManager.GetCurrentHat(0) > 0)
+                if (HatsDataManager.GetCurrentHat(0) >= 0)
                 {
                     hat.sprite = HatsDataManager.GetSprite(HatsDataManager.GetCurrentHat(0));
                 }
@@ -125,7 +125,7 @@ public class PetSkinController : MonoBehaviour
                 body[5].sprite = Skinner.instance.GetCurrentAxolotl().limbs;
                 body[6].sprite = Skinner.instance.GetCurrentAxolotl().limbs;
 
-                if (HatsDataManager.GetCurrentHat(0) > 0)
+                if (HatsDataManager.GetCurrentHat(0) >= 0)
                 {
                     hat.sprite = HatsDataManager.GetSprite(HatsDataManager.GetCurrentHat(0));
                 }
