@@ -77,7 +77,7 @@ public class BallMinigame_CatchItem : MonoBehaviour
         {
             if (i == itt - 1)
             {
-                basketBalls[i].GetComponent<SpriteRenderer>().sprite = GetComponentInChildren<SpriteRenderer>().sprite;
+                basketBalls[i].GetComponent<SpriteRenderer>().sprite = GetComponentInChildren<SpriteRenderer>(true).sprite;
             }
             basketBalls[i].SetActive(itt > i);
         }
