@@ -15,8 +15,8 @@ public static partial class MainScene
         var hunt = Add<TreasureHuntBehaviour>("Canvas/Activities/Hunt");
         hunt.treasureHuntButton = Btn("Canvas/Activities/Hunt/Button", hunt.Trigger);
         hunt.buttonAnimator = Add<Animator>("Canvas/Activities/Hunt");
-        Btn("Canvas/Activities/Hunt/Travel", hunt.Travel);
-        Txt("Canvas/Activities/Hunt/Travel/Price", hunt.travelCost.ToString());
+        Btn("Canvas/Activities/Hunt/Button/Travel", hunt.Travel);
+        Txt("Canvas/Activities/Hunt/Button/Travel/Price", hunt.travelCost.ToString());
         hunt.tapTutorial = Off("Canvas/Activities/Hunt/TapTutorial");
         hunt.fullChestPopUp = Off("Canvas/Activities/Hunt/FullChest");
         hunt.lovBehRef = love;
@@ -67,12 +67,14 @@ public static partial class MainScene
 
         var crabs = Add<CrustaceanManager>("Crustaceans");
         Set(crabs, "_closeButton", canvas.treasureUICloseButton);
-        crabs.allCrustaceans = Many(6, i =>
+        // More crabs than may be in the room at once, all named alike: a tap finds whichever shows.
+        crabs.allCrustaceans = Many(8, i =>
         {
             string at = "Crustaceans/Crab" + i;
-            Spr(at, "Crab").transform.localPosition = new Vector3(-4 + 1.6f * i, -8, 0);
+            Spr(at, "Crab").transform.localPosition = new Vector3(-5 + 1.4f * i, -8, 0);
             Add<Animator>(at);
             var crab = Add<SceneCrustaceans>(at);
+            crab.name = "Crab";
             crab.gameObject.SetActive(false);
             return crab;
         }).ToList();
@@ -125,23 +127,26 @@ public static partial class MainScene
     {
         var menu = Add<MiniGameMenu>("Canvas/Main/MinigameMenu");
         Add<Animator>("Canvas/Main/MinigameMenu");
-        menu.menu = Go("Canvas/Main/MinigameMenu/Menu");
+        menu.menu = Off("Canvas/Main/MinigameMenu/Menu");
         Btn("Canvas/Main/Lower/MinigameButton", menu.Toggle);
+        // Each game's bar and exit button show while it runs; the games' starters sit on the menu, awake from the start.
         string[] games = { "Bubbles", "Dance", "Ball" };
         var starts = games.Select(g =>
         {
-            var bubble = Add<MinigameBubble>("Canvas/Main/MinigameMenu/Menu/" + g);
+            var bubble = menu.gameObject.AddComponent<MinigameBubble>();
             bubble.miniGameMenu = menu;
-            Btn("Canvas/Main/MinigameMenu/Menu/" + g, bubble.OnPointerClick);
+            GameObject ui = Off("Canvas/Minigames/" + g);
+            Btn("Canvas/Main/MinigameMenu/Menu/" + g, bubble.OnPointerClick, () => ui.SetActive(true));
+            Btn("Canvas/Minigames/" + g + "/Exit", bubble.FinishGame, () => ui.SetActive(false));
             return bubble;
         }).ToArray();
-        canvas.exitMinigameBubbles = Btn("Canvas/Minigames/ExitBubbles", starts[0].FinishGame);
-        canvas.exitMinigameDance = Btn("Canvas/Minigames/ExitDance", starts[1].FinishGame);
-        canvas.exitMinigameBall = Btn("Canvas/Minigames/ExitBall", starts[2].FinishGame);
+        canvas.exitMinigameBubbles = Go("Canvas/Minigames/Bubbles/Exit").GetComponent<Button>();
+        canvas.exitMinigameDance = Go("Canvas/Minigames/Dance/Exit").GetComponent<Button>();
+        canvas.exitMinigameBall = Go("Canvas/Minigames/Ball/Exit").GetComponent<Button>();
 
         // Bubbles rise; a popped one's clip shows the pop and sends it back down.
         starts[0].miniGame = canvas.minigameBubbles = Off("Minigames/Bubbles", 0, 0);
-        Image bubbleBar = Img("Canvas/Minigames/BubbleBar", "Bar");
+        Image bubbleBar = Img("Canvas/Minigames/Bubbles/Bar", "Bar");
         for (int i = 0; i < 6; i++)
         {
             string at = "Minigames/Bubbles/Bubble" + i;
@@ -169,7 +174,7 @@ public static partial class MainScene
         dance.wrongColor = Color.black;
         dance.rightSprite = S("ArrowRight");
         dance.wrongSprite = S("ArrowWrong");
-        dance.fill = Img("Canvas/Minigames/DanceBar", "Bar");
+        dance.fill = Img("Canvas/Minigames/Dance/Bar", "Bar");
         dance.gameObject.SetActive(false);
 
         // Balls fall from the pivot to one of three lanes; the catcher follows taps left and right.
@@ -182,8 +187,8 @@ public static partial class MainScene
         ball.finalPositions = Many(3, i => Go("Minigames/Ball/Lane" + i, -3 + 3 * i, -8).transform);
         ball.catcher = Spr("Minigames/Ball/Catcher", "Catcher").transform;
         ball.basket = Off("Minigames/Ball/Basket");
-        GameObject[] caught = Many(5, i => Spr("Minigames/Ball/Basket/Ball" + i, "Ball").gameObject);
-        Image ballBar = Img("Canvas/Minigames/BallBar", "Bar");
+        GameObject[] caught = Many(5, i => { var b = Spr("Minigames/Ball/Basket/Ball" + i, "Ball").gameObject; b.SetActive(false); return b; });
+        Image ballBar = Img("Canvas/Minigames/Ball/Bar", "Bar");
         ball.items = Many(4, i =>
         {
             var item = Add<BallMinigame_CatchItem>("Minigames/Ball/Item" + i);

@@ -37,6 +37,7 @@ public static partial class MainScene
         var description = Add<LoadItemDescription>("Canvas/Book/Axolog/Page");
         description.descriptionBox = Off("Canvas/Book/Axolog/Page/Description");
         description.description = Txt("Canvas/Book/Axolog/Page/Description/Text");
+        Btn("Canvas/Book/Axolog/Page/Description", () => description.descriptionBox.SetActive(false));
         page._slots = Many(6, i => Slot("Canvas/Book/Axolog/Page/Slot" + i, s => description.OnTap(s.itemID)));
         Btn("Canvas/Book/Axolog/Page/Next", page.MoveNextPage);
         Btn("Canvas/Book/Axolog/Page/Previous", page.MovePreviousPage);
@@ -85,7 +86,6 @@ public static partial class MainScene
 
         // Settings: volume, notifications and the language.
         var settings = Add<Settings>("Canvas/Book/Settings");
-        Label("Canvas/Book/Settings/Title", "Index_8");
         settings.VolumeSlider = Add<Slider>("Canvas/Book/Settings/Volume");
         ((RectTransform)settings.VolumeSlider.transform).sizeDelta = new Vector2(8, 1);
         settings.VolumeSlider.onValueChanged.AddListener(v => settings.SetVolume());
@@ -102,7 +102,10 @@ public static partial class MainScene
         foreach (languageFlag f in settings.allFlags)
         {
             Btn("Canvas/Book/Settings/Languages/" + f.language).GetComponent<Image>().sprite = f.flag;
-            Add<LanguageButton>("Canvas/Book/Settings/Languages/" + f.language).language = f.language;
+            var button = Add<LanguageButton>("Canvas/Book/Settings/Languages/" + f.language);
+            button.language = f.language;
+            button.isActive = Color.white;
+            button.notActive = new Color(0.5f, 0.5f, 0.5f);
         }
 
         var rate = Add<RateMe>("Canvas/RateUs");

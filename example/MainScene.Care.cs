@@ -16,27 +16,28 @@ public static partial class MainScene
         canvas.foodButton.onClick.AddListener(() => { bool open = canvas.foodMenu.activeSelf; hunger.EnableUI(canvas.foodMenu); if (!open) hunger.Trigger(); });
         var clean = Add<CleanBehaviour>("Activities");
         canvas.sleepButton.onClick.AddListener(clean.Trigger);
+        // The showerhead (dirt, start position) stays active; its head with the drops shows while cleaning.
         GameObject shower = Go("Shower");
         shower.transform.position = new Vector3(0, 4, 0);
-        shower.SetActive(false);
+        GameObject head = Off("Shower/Head");
         clean.showerhead = shower.GetComponent<ShowerheadBehaviour>();
         clean.showerhead.startPosition = Go("ShowerStart", 0, 4).transform;
         clean.showerhead.babyDirt = new[] { Add<SpriteRenderer>("Pet/Dirt/Baby") };
         clean.showerhead.childDirt = new[] { Add<SpriteRenderer>("Pet/Dirt/Child") };
         clean.showerhead.adultDirt = new[] { Add<SpriteRenderer>("Pet/Dirt/Adult") };
         clean.cleanTimer = Add<CleanTimer>("Timers");
-        clean.dropManager = Add<ManageDropParticles>("Shower");
+        clean.dropManager = Add<ManageDropParticles>("Shower/Head");
         clean.dropManager.showerheadBehaviour = clean.showerhead;
-        clean.dropManager.ps = Add<ParticleSystem>("Shower");
+        clean.dropManager.ps = Add<ParticleSystem>("Shower/Head");
         clean.dropManager.ps.trigger.SetCollider(0, Add<BoxCollider2D>("Pet"));
         clean.dropManager.offset = 1;
-        clean.dropManager.startLoop = Add<AudioSource>("Shower");
-        clean.dropManager.loop = Add<AudioSource>("Shower/Loop");
+        clean.dropManager.startLoop = Add<AudioSource>("Shower/Head");
+        clean.dropManager.loop = Add<AudioSource>("Shower/Head/Loop");
         clean.dropManager.loop.clip = Assets.Clip("showerLoop");
         clean.dropManager.startLoopClip = Assets.Clip("showerStart");
         clean.dropManager.endLoopClip = Assets.Clip("showerEnd");
-        clean.onTriggerCleanEvent.AddListener(() => shower.SetActive(true));
-        clean.onFinishCleanEvent.AddListener(() => shower.SetActive(false));
+        clean.onTriggerCleanEvent.AddListener(() => head.SetActive(true));
+        clean.onFinishCleanEvent.AddListener(() => head.SetActive(false));
 
         var store = Add<FoodStore>("Canvas/FoodMenu");
         store.hungerRef = hunger;

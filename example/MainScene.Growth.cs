@@ -27,6 +27,7 @@ public static partial class MainScene
         experience.evolutionStepsDark = Many(10, i => Off("Canvas/EvolutionSteps/Dark" + i));
         experience.evoBacklight = Go("Pet/Backlight");
         experience.BFD = Off("Canvas/EvolutionBFD");
+        Btn("Canvas/EvolutionBFD", () => experience.BFD.SetActive(false));
         experience.bfdBackground = Go("Canvas/EvolutionBFD/Background").transform;
         experience.bfdPetPos = Go("Canvas/EvolutionBFD/PetPosition").transform;
         experience.progressBar = Img("Canvas/EvolutionBFD/Progress");
@@ -113,6 +114,8 @@ public static partial class MainScene
         Btn("Canvas/Gacha/Exit", gacha.ExitGasha);
         gacha.newEgg = Add<CanvasGroup>("Canvas/Gacha/NewEgg");
         gacha.moreEggs = Add<CanvasGroup>("Canvas/Gacha/MoreEggs");
+        gacha.moreEggs.alpha = 0;
+        gacha.moreEggs.interactable = false;
         Btn("Canvas/Gacha/MoreEggs", canvas.OpenEggMarket);
         gacha.eggCount = Txt("Canvas/Gacha/MoreEggs/Count");
     }

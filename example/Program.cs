@@ -130,6 +130,11 @@ public static class Program
                 case Toggle tg: s.Append(" toggle=" + (tg.isOn ? "on" : "off")); break;
                 case CanvasGroup cg: if (cg.alpha != 1 || !cg.interactable) s.Append(" group(alpha=" + cg.alpha + (cg.interactable ? "" : ", not interactable") + ")"); break;
                 case Animator a: s.Append(" animator{" + PlayerHost.AnimatorState(a) + "}"); break;
+                case Camera cam: s.Append(" view x=" + cam.transform.position.x.ToString("0.##", CultureInfo.InvariantCulture)); break;
+                case ParticleSystem ps: if (ps.isPlaying) s.Append(" [playing]"); break;
+                case RectTransform rt when rt.sizeDelta != new Vector2(100, 100):
+                    s.Append(" size=" + rt.sizeDelta.x.ToString("0.#", CultureInfo.InvariantCulture) + "x" + rt.sizeDelta.y.ToString("0.#", CultureInfo.InvariantCulture));
+                    break;
             }
         }
         Console.WriteLine(s);

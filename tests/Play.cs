@@ -81,6 +81,7 @@ public static class InProcess
         Console.SetOut(output);
         try
         {
+            Relaunch();
             Program.Start(file);
             foreach (object step in steps)
             {
@@ -95,5 +96,25 @@ public static class InProcess
         File.Delete(file);
         Assert.DoesNotContain("Exception", output.ToString());
         return new Played { Output = output.ToString().Replace("\r", ""), Prefs = prefs };
+    }
+
+    /// <summary>A new launch: the previous scene unloaded, then the game's statics (events, instances, caches) as a fresh process has them.</summary>
+    static void Relaunch()
+    {
+        UnityEngine.PlayerHost.RegisterScene(-1, "", () => { });
+        UnityEngine.PlayerHost.LoadScene(-1);
+        foreach (Type t in typeof(ExperienceBehaviour).Assembly.GetTypes())
+        {
+            var fields = t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+            if (t.ContainsGenericParameters || fields.Any(f => f.IsInitOnly)) continue;
+            foreach (var f in fields.Where(f => !f.IsLiteral)) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            if (t.TypeInitializer == null) continue;
+            // reflection runs a type initializer only once: call it again from emitted code
+            var init = new System.Reflection.Emit.DynamicMethod("init", null, Type.EmptyTypes, t.Module, true);
+            var il = init.GetILGenerator();
+            il.Emit(System.Reflection.Emit.OpCodes.Call, t.TypeInitializer);
+            il.Emit(System.Reflection.Emit.OpCodes.Ret);
+            init.Invoke(null, null);
+        }
     }
 }
