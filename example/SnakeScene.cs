@@ -23,6 +23,9 @@ public static class SnakeScene
         Add<CapsuleCollider2D>("Player").size = new Vector2(1, 1);
         Add<Rigidbody2D>("Player");
 
+        // the collectible and the coin start apart from the player; their Start places them
+        Go("Collectible", 2, 3);
+        Go("Coin", -2, -3);
         var food = Add<Collectible>("Collectible");
         food.tag = "Collectible";
         Spr("Collectible", "Worm");

@@ -244,9 +244,10 @@ public class ActivityTests
     public void SnakeCollectibleRaisesLoveAHazardSpinsACoinPaysFiveAndBackLeadsHome()
     {
         int coins = 0;
-        Played run = Live(Save.Done(coins: 10), "click Canvas/Main/Lower/PlayButton\nwait 0.5\nshow Canvas/Love", (Action)(() =>
+        Played run = Live(Save.Done(coins: 10), "click Canvas/Main/Lower/PlayButton\nwait 1\nshow Canvas/Love", (Action)(() =>
         {
             float love = AxolotlStats.GetStat(eAxolotlStat.LOVE);
+            Assert.Equal((0f, 10), (love, Inventory.GetCoinCount()));
             Vector3 worm = At("Collectible");
             Steer(() => At("Collectible"), () => AxolotlStats.GetStat(eAxolotlStat.LOVE) > love);
             Assert.Equal(love + 3, AxolotlStats.GetStat(eAxolotlStat.LOVE));

@@ -208,10 +208,12 @@ public class BookTests
     [Fact]
     public void LanguageButtonChangesLabelsHeaderAndDescriptionsAndSettingsShowItsName()
     {
-        Played run = Play.Run(Book + "click Canvas/Book/Index/Settings\nclick Canvas/Book/Settings/Languages/Spanish\nshow Canvas/Book/Settings\nclick Canvas/Book/Back\n"
+        Played run = Play.Run(Book + "click Canvas/Book/Index/Settings\nclick Canvas/Book/Settings/Languages/German\nclick Canvas/Book/Settings/Languages/French\n"
+            + "click Canvas/Book/Settings/Languages/Spanish\nshow Canvas/Book/Settings\nclick Canvas/Book/Back\n"
             + "show Canvas/Book\nclick Canvas/Book/Index/Items\nclick Canvas/Book/ItemsLog/Page/Slot1\nshow Canvas/Book/ItemsLog/Description", Save.Done().Set("ITEM_0_1", 1));
         string settings = run.After("show Canvas/Book/Settings");
         Assert.Contains("Language text=\"Español\"", settings);
+        Assert.Contains("Title text=\"Ajustes\"", settings);
         Assert.Contains("Languages/Spanish image=FlagSpanish [button]", settings);
         Assert.Contains("Languages/English image=FlagEnglish color=RGBA(0.500, 0.500, 0.500, 1.000)", settings);
         Assert.Contains("Header text=\"Índice\"", run.After("show Canvas/Book"));

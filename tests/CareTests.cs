@@ -42,10 +42,10 @@ public class CareTests
     [Fact]
     public void PettingRaisesLoveAndSpawnsAnExperienceStickerUntilAnotherCareFinishesIt()
     {
-        Played run = Play.Run("click Canvas/Main/Lower/LoveButton\nclick Pet\nshow StickerParticle(Clone)\nwait 8\nclick Canvas/Main/Lower/FoodButton\nclick Pet",
+        Played run = Play.Run("click Canvas/Main/Lower/PlayButton\nwait 1\nclick Canvas/Back\nclick Canvas/Main/Lower/LoveButton\nclick Pet\nshow\nwait 8\nclick Canvas/Main/Lower/FoodButton\nclick Pet",
             Stats(30, Save.Done().Set("EXPERIENCE_", 60f)));
         Assert.Contains("sound: giggle", run.Output);
-        Assert.Contains("sprite=ExperienceParticle", run.After("show StickerParticle(Clone)"));
+        Assert.Single(run.After("show").Split('\n'), l => l.StartsWith("StickerParticle(Clone) sprite=ExperienceParticle"));
         Assert.DoesNotContain("giggle", run.After("click Pet"));
         Assert.Equal(72.5f, run.Float("AXOLOTLSTAT_LOVE"), 0.3f);
         Assert.Equal(61, run.Float("EXPERIENCE_"));

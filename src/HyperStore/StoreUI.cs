@@ -12,6 +12,10 @@ public class StoreUI : MonoBehaviour {
         HyperStoreManager.successCall += PurchaseCompleted;
     }
 
+    private void OnDestroy () {
+        HyperStoreManager.successCall -= PurchaseCompleted;
+    }
+
 	public void TransformGemsToCoins(Transform caller){
 		if (Inventory.PurchaseWithGems(1))
 		{

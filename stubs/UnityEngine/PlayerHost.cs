@@ -78,6 +78,13 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = FrameTime;
             Time.time += FrameTime;
+            // as in Unity, Start runs before the object's first physics step
+            foreach (MonoBehaviour b in Behaviours().Where(b => b.enableCalled && !b.started).ToList())
+            {
+                if (!b.enableCalled || b.started) continue;
+                b.started = true;
+                if (Invoke(b, "Start") is IEnumerator e) b.StartCoroutine(e);
+            }
             while (fixedTime + Time.fixedDeltaTime <= Time.time + 1e-5f)
             {
                 fixedTime += Time.fixedDeltaTime;
@@ -85,12 +92,6 @@ namespace UnityEngine
                 Broadcast("FixedUpdate", true);
                 Physics();
                 Resume(c => c.wait is WaitForFixedUpdate && c.lastFixed < fixedStep);
-            }
-            foreach (MonoBehaviour b in Behaviours().Where(b => b.enableCalled && !b.started).ToList())
-            {
-                if (!b.enableCalled || b.started) continue;
-                b.started = true;
-                if (Invoke(b, "Start") is IEnumerator e) b.StartCoroutine(e);
             }
             Broadcast("Update", true);
             Resume(c => c.lastFrame < frame && (c.wait == null || (c.wait is WaitForSeconds && Time.time >= c.until - 1e-5f) || (c.wait is Coroutine o && o.done)));

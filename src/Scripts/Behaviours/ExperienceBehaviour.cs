@@ -122,6 +122,11 @@ public class ExperienceBehaviour : MonoBehaviour {
         UpdateEvoColor(StickerController.instance.GetStickerByColor((eAxolType)AxolotlEvolution.GetAxolotlIdentifier()));
     }
 
+    private void OnDestroy() {
+        AxolotlEvolution.ExpChange -= CheckEvolution;
+        StickerController.OnStickerTap -= UpdateEvoColor;
+    }
+
     public void CheckAxolotlExperience() {
         CheckEvolution(0);
         SetEvolutionStage();

@@ -12,6 +12,10 @@ public class SleepTimer : MonoBehaviour {
         CheckStatus();
 
     }
+
+	void OnDestroy () {
+        SongOfTime.OnResume -= SubstractOnReturn;
+    }
 	
   
     void CheckStatus()

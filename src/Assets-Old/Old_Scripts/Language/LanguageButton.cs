@@ -17,6 +17,11 @@ public class LanguageButton : MonoBehaviour {
         LanguageWizard.LanguageChanged += DrawLanguage;
     }
 
+    private void OnDestroy()
+    {
+        LanguageWizard.LanguageChanged -= DrawLanguage;
+    }
+
     private void OnEnable()
     {
         DrawLanguage();

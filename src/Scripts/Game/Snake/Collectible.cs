@@ -16,6 +16,5 @@ public class Collectible : MonoBehaviour
         float x = Random.Range(InputManager.topLeftCorner.x + padding, InputManager.botRightCorner.x - padding);
         float y = Random.Range(InputManager.topLeftCorner.y - padding, InputManager.botRightCorner.y + padding);
         transform.position = new Vector3(x, y, 0);
-        FunBehaviour.funValue += 3;
     }
 }

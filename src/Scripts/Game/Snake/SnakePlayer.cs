@@ -86,6 +86,7 @@ public class SnakePlayer : MonoBehaviour
         if (collision.gameObject.tag == "Collectible")
         {
             collision.gameObject.GetComponent<Collectible>().MoveToRandomPosition();
+            FunBehaviour.funValue += 3;
         }
         else if (collision.gameObject.tag == "Hazard")
         {

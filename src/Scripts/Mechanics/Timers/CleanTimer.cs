@@ -29,6 +29,11 @@ public class CleanTimer : MonoBehaviour {
         CheckStatus();
     }
 
+    void OnDestroy()
+    {
+        SongOfTime.OnResume -= SubstractCleanOnReturn;
+    }
+
     void CheckStatus()
     {
         StartCleanLoop();

@@ -31,6 +31,11 @@ public class HungerTimer : MonoBehaviour
         CheckStatus();
     }
 
+    void OnDestroy()
+    {
+        SongOfTime.OnResume -= SubstractHungerOnReturn;
+    }
+
     void CheckStatus()
     {
         StartHungerLoop();

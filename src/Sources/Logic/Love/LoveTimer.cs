@@ -28,6 +28,11 @@ public class LoveTimer : MonoBehaviour {
         CheckStatus();
     }
 
+    void OnDestroy()
+    {
+        SongOfTime.OnResume -= SubstractLoveOnReturn;
+    }
+
     void CheckStatus()
     {
         StartLoveLoop();

@@ -16,6 +16,12 @@ public class CurrencyArea : MonoBehaviour
         UpdateGems(Inventory.GetGemCount());
     }
 
+    private void OnDestroy()
+    {
+        Inventory.CoinCountChanged -= UpdateCoins;
+        Inventory.GemCountChanged -= UpdateGems;
+    }
+
     void UpdateCoins(int count)
     {
         if (count < 10)

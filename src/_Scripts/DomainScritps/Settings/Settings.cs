@@ -25,6 +25,11 @@ public class Settings : MonoBehaviour
 		LanguageWizard.LanguageChanged += SetFlag;
 	}
 
+	private void OnDestroy()
+	{
+		LanguageWizard.LanguageChanged -= SetFlag;
+	}
+
 
 	void SetFlag()
 	{

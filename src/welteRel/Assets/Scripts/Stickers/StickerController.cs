@@ -38,6 +38,12 @@ public class StickerController : MonoBehaviour
         StickerParticle.OnTap          += OnParticleTapped;
     }
 
+    void OnDestroy()
+    {
+        StickerParticle.OnStepFinished -= OnParticleFinished;
+        StickerParticle.OnTap          -= OnParticleTapped;
+    }
+
     public Sprite GetSprite(eSticker StickerType)
     {
         if (sprites[(int)StickerType] == null) {
