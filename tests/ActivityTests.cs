@@ -153,7 +153,18 @@ public class ActivityTests
             Assert.Equal(5, shown.Count);
             Swipe(shown[0] == "Up" ? "Down" : "Up");
             foreach (string d in shown.Skip(1)) Swipe(d);
-        }), "show Canvas/Dance\nshow Canvas/Minigames/Dance/Bar\nshow Pet\nwait 10");
+        }), "show Canvas/Dance\nshow Canvas/Minigames/Dance/Bar\nshow Pet\nwait 10\nclick Canvas/Minigames/Dance/Exit", (Action)(() =>
+        {
+            int scored = Heard("minigameError") + Heard("danceGame");
+            for (int i = 0; i < 5; i++) Swipe("Up");
+            Assert.Equal(scored, Heard("minigameError") + Heard("danceGame"));
+            Assert.True(Program.Find("Canvas/Main/Lower").activeInHierarchy);
+        }), "click Canvas/Main/MinigameMenu/Menu/Dance\nwait 10", (Action)(() =>
+        {
+            int scored = Heard("minigameError") + Heard("danceGame");
+            Swipe("Up");
+            Assert.Equal(scored + 1, Heard("minigameError") + Heard("danceGame"));
+        }));
         string dance = run.After("show Canvas/Dance");
         Assert.Contains("Arrow0/Fill image=ArrowWrong", dance);
         Assert.Equal(4, Count(dance, "Fill image=ArrowRight"));

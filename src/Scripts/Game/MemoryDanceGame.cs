@@ -246,6 +246,7 @@ public class MemoryDanceGame : MonoBehaviour
         adReset = false;
         MiniGameMenu.canOpen = true;
         CameraDrag.Locked = false;
+        inpManagerRef.fourDirections -= CheckInputDirection;
         StopAllCoroutines();
     }
 
