@@ -86,6 +86,7 @@ public static partial class MainScene
 
         // Settings: volume, notifications and the language.
         var settings = Add<Settings>("Canvas/Book/Settings");
+        Label("Canvas/Book/Settings/Title", "Settings_0");
         settings.VolumeSlider = Add<Slider>("Canvas/Book/Settings/Volume");
         ((RectTransform)settings.VolumeSlider.transform).sizeDelta = new Vector2(8, 1);
         settings.VolumeSlider.onValueChanged.AddListener(v => settings.SetVolume());

@@ -150,7 +150,8 @@ public class BookTests
     public void PaidPurchasesGiveTheirProductsRewards()
     {
         Action approve = UnityEngine.Purchasing.StoreConsole.ApproveNextPurchaseForTest;
-        Played run = InProcess.Run(Save.Done(), "click Canvas/Main/Upper/BookButton", "click Canvas/Book/Index/Shop", "wait 0.5",
+        Played run = InProcess.Run(Save.Done(), "click Canvas/Main/Upper/BookButton", "click Canvas/Book/Index/Shop", "wait 0.5", "click Canvas/Book/Close",
+            "click Canvas/Main/Lower/PlayButton", "click Canvas/Back", "click Canvas/Main/Upper/BookButton", "click Canvas/Book/Index/Shop", "wait 0.5",
             approve, "click Canvas/Book/Shop/Product0", "wait 3", approve, "click Canvas/Book/Shop/Product3", "wait 3", approve, "click Canvas/Book/Shop/Deal", "wait 1");
         Assert.Contains("billing: purchase of gems_20 paid", run.Output);
         Assert.Contains("analytics: FirstPurchase", run.Output);

@@ -13,7 +13,7 @@ namespace Google2u
 		}
 
 		public enum rowIds {
-			Index_0, Index_3, Index_8, Market_1, Market_2, Market_3,
+			Index_0, Index_3, Index_8, Market_1, Market_2, Market_3, Settings_0,
 			Minigame_Remember, Minigame_Swipe, New_Decoration, bonus_coins, bonus_pearls,
 			Notification_Forgot,
 			Notification_Attention_0, Notification_Attention_1, Notification_Attention_2, Notification_Attention_3, Notification_Attention_4,
@@ -32,6 +32,7 @@ namespace Google2u
 			Add(rowIds.Market_1, "Food Market", "Mercado de comida");
 			Add(rowIds.Market_2, "Egg Market", "Mercado de huevos");
 			Add(rowIds.Market_3, "Hat Boutique", "Boutique de sombreros");
+			Add(rowIds.Settings_0, "Settings", "Ajustes");
 			Add(rowIds.Minigame_Remember, "Remember the dance!", "¡Recuerda el baile!");
 			Add(rowIds.Minigame_Swipe, "Now swipe the steps!", "¡Ahora desliza los pasos!");
 			Add(rowIds.New_Decoration, "New decoration!", "¡Nueva decoración!");
