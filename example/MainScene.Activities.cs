@@ -50,6 +50,7 @@ public static partial class MainScene
         chest.itemsWorldManagerRef = cove;
         chest.shareButton = Btn("Canvas/BFDChest/Share", chest.ShareScreen).gameObject;
         chest.screenshotRect = (RectTransform)chest.transform;
+        chest.screenshotRect.sizeDelta = new Vector2(9, 9);
         Btn("Canvas/BFDChest/Reward", chest.GiveReward);
         Btn("Canvas/BFDChest/Exit", chest.ExitBFD);
         chest.gameObject.SetActive(false);

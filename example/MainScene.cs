@@ -88,6 +88,8 @@ public static partial class MainScene
     static void Canvas()
     {
         canvas = Add<CanvasManager>("Canvas");
+        // the canvas spans the camera's view, as a Screen Space - Camera canvas does
+        ((RectTransform)canvas.transform).sizeDelta = new Vector2(2 * camera.orthographicSize * Screen.width / Screen.height, 2 * camera.orthographicSize);
         Add<CanvasGroup>("Canvas");
         canvas.openBook = Assets.Snapshot("OpenBook");
         canvas.closeBook = Assets.Snapshot("CloseBook");

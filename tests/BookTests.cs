@@ -294,7 +294,7 @@ public class BookTests
         Played run = Play.Run("click Canvas/Main/Upper/Share\nwait 0.1\nshow Canvas/Main/Lower/LoveButton\nclick Canvas/Main/Chests/Open\nclick Canvas/ChestPopUp/Open\nclick Canvas/BFDChest/Share\nwait 0.2", save);
         Assert.Matches(@"share: (Look at my cute axolotl!|Meet my axolotl!|My axolotl is the cutest!|Say hi to my axolotl!|What a happy axolotl!) \[image 1080x1920\]", run.After("wait 0.1"));
         Assert.Contains("LoveButton image=LoveButton [button]", run.After("show Canvas/Main/Lower/LoveButton"));
-        Assert.Contains("share: My axolotl found a treasure! [image", run.After("wait 0.2"));
+        Assert.Contains("share: My axolotl found a treasure! [image 864x864]", run.After("wait 0.2"));
         Assert.Equal(50 + 15, run.Int("MONEY_AMMOUNT_"));
     }
 

@@ -33,6 +33,9 @@ namespace UnityEngine
     public class Texture2D : Texture
     {
         public Texture2D(int width, int height, TextureFormat format = TextureFormat.RGBA32, bool mipChain = true) { this.width = width; this.height = height; name = "Texture2D"; }
+        /// <summary>The renderer's part: nothing is drawn, so what is read from the screen is blank.</summary>
+        public void ReadPixels(Rect source, int destX, int destY) { }
+        public void Apply() { }
     }
     public class RenderTexture : Texture { internal RenderTexture() { } }
     public class Material : Object

@@ -227,5 +227,20 @@ namespace UnityEngine
         public Vector2 sizeDelta = new Vector2(100, 100);
         public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
         public Rect rect => new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y);
+        /// <summary>Bottom left, top left, top right, bottom right, in world space.</summary>
+        public void GetWorldCorners(Vector3[] corners)
+        {
+            Rect r = rect;
+            corners[0] = TransformPoint(new Vector3(r.x, r.y, 0));
+            corners[1] = TransformPoint(new Vector3(r.x, r.y + r.height, 0));
+            corners[2] = TransformPoint(new Vector3(r.x + r.width, r.y + r.height, 0));
+            corners[3] = TransformPoint(new Vector3(r.x + r.width, r.y, 0));
+        }
+    }
+
+    public static class RectTransformUtility
+    {
+        /// <summary>Through the camera; without one (an overlay canvas) world units are screen pixels.</summary>
+        public static Vector2 WorldToScreenPoint(Camera cam, Vector3 worldPoint) => cam == null ? (Vector2)worldPoint : (Vector2)cam.WorldToScreenPoint(worldPoint);
     }
 }
