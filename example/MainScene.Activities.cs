@@ -29,7 +29,7 @@ public static partial class MainScene
         cove.goBackUI = Off("Canvas/CoveUI/Back");
         Btn("Canvas/CoveUI/Back", cove.OnExit);
         cove.tanksAbeEdit = Go("Aquarium/Decor");
-        cove.toHide = new[] { Go("Canvas/Main"), Go("Canvas/Money"), Go("Aquarium/Plants") };
+        cove.toHide = new[] { Go("Canvas/Main"), Go("Canvas/Money"), Go("Aquarium/Plants"), Go("Canvas/Activities") };
         cove.treasureCovePos = Go("TreasureCove/Floor", 0, -3).transform;
         cove.animTransition = transition;
         var description = Add<LoadItemDescription>("Canvas/CoveUI");
@@ -43,6 +43,8 @@ public static partial class MainScene
             return Go("TreasureCove/Item" + i);
         });
         cove.gameObject.SetActive(false);
+        // the cove visited from the book: a button of the Axolog index beside Items and Habitats
+        Btn("Canvas/Book/Axolog/Index/Cove", () => canvas.CloseBook(false), () => cove.gameObject.SetActive(true), cove.InitializeFromMenu);
 
         var chest = canvas.BfdChest;
         Set(chest, "itemImage", Img("Canvas/BFDChest/Item", "Empty"));
@@ -51,7 +53,10 @@ public static partial class MainScene
         chest.shareButton = Btn("Canvas/BFDChest/Share", chest.ShareScreen).gameObject;
         chest.screenshotRect = (RectTransform)chest.transform;
         chest.screenshotRect.sizeDelta = new Vector2(9, 9);
-        Btn("Canvas/BFDChest/Reward", chest.GiveReward);
+        // the reward is taken once: its button hides itself and shows again with the next chest
+        GameObject reward = Go("Canvas/BFDChest/Reward");
+        Btn("Canvas/BFDChest/Reward", chest.GiveReward, () => reward.SetActive(false));
+        Add<ShowOnEnable>("Canvas/BFDChest").toShow = reward;
         Btn("Canvas/BFDChest/Exit", chest.ExitBFD);
         chest.gameObject.SetActive(false);
 

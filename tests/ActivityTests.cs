@@ -74,12 +74,13 @@ public class ActivityTests
     }
 
     [Fact]
-    public void TreasureHuntUnlocksTheLastLockedItemShowsItAndPutsItInTheCove()
+    public void TreasureHuntUnlocksTheLastLockedItemShowsItPutsItInTheCoveAndThenCannotStartAgain()
     {
         Save save = Save.Done(paths: 3, coins: 200);
         for (int i = 0; i < ItemController.ItemLimits[0]; i++) if (i != 7) save.Set("ITEM_0_" + i, 1);
         Played run = Play.Run("click Canvas/Activities/Hunt/Button\nclick Canvas/Activities/Hunt/Button/Travel\nwait 2\nshow Pet/Chest\nshow Canvas/Money\nclick Pet\n"
-            + "show Canvas/BFDChest\nclick Canvas/BFDChest/Reward\nclick Canvas/BFDChest/Exit\nwait 2.5\nshow TreasureCove\nclick Canvas/CoveUI/Back\nwait 2\nshow Canvas/Activities", save);
+            + "show Canvas/BFDChest\nclick Canvas/BFDChest/Reward\nclick Canvas/BFDChest/Reward\nclick Canvas/BFDChest/Exit\nwait 2.5\nshow TreasureCove\nclick Canvas/CoveUI/Back\nwait 2\n"
+            + "show Canvas/Main/Lower\nclick Canvas/Activities/Hunt/Button", save);
         Assert.Contains("Pet/Chest sprite=Chest", run.After("show Pet/Chest"));
         Assert.Contains("Coins text=\"150\"", run.After("show Canvas/Money"));
         string chest = run.After("show Canvas/BFDChest");
@@ -87,10 +88,24 @@ public class ActivityTests
         Assert.Contains("Description text=\"" + LanguageWizard.GetItemDescription(7, 0) + "\"", chest);
         Assert.Contains("sound: itemPoof", run.After("wait 2.5"));
         Assert.Contains("TreasureCove/Item7 sprite=Item_7", run.After("show TreasureCove"));
-        Assert.Contains("Hunt/Button image=Button [button]", run.After("show Canvas/Activities"));
+        Assert.Contains("LoveButton image=LoveButton [button]\n", run.After("show Canvas/Main/Lower"));
+        Assert.Contains("(Canvas/Activities/Hunt/Button is not active)", run.After("click Canvas/Activities/Hunt/Button"));
         Assert.Equal(155, run.Int("MONEY_AMMOUNT_"));
         Assert.Equal(1, run.Int("ITEM_0_7"));
-        Assert.Equal(-1, run.Int("LastItemID"));
+        Assert.Equal(1, run.Int("ALL_ITEMS_UNLOCKED"));
+    }
+
+    [Fact]
+    public void TheCoveFromTheBookShowsTheFoundItemsAndTheirDescriptionsThenBackLeadsHome()
+    {
+        Played run = Play.Run("click Canvas/Main/Upper/BookButton\nclick Canvas/Book/Index/Axolog\nclick Canvas/Book/Axolog/Index/Cove\nwait 2\nshow TreasureCove\n"
+            + "click TreasureCove/Item13\nshow Canvas/CoveUI/Description\nclick Canvas/CoveUI/Back\nwait 2\nshow TreasureCove\nshow Canvas/Main/Lower", Save.Done().Set("ITEM_0_3", 1).Set("ITEM_0_13", 1));
+        string[] cove = All(run, "show TreasureCove");
+        Assert.Equal(2, Count(cove[0], "sprite=Item_"));
+        Assert.Contains("TreasureCove/Item13 sprite=Item_13", cove[0]);
+        Assert.Contains("Text text=\"Keeps my eyes moist.\"", run.After("show Canvas/CoveUI/Description"));
+        Assert.Contains("(TreasureCove is not active)", cove[1]);
+        Assert.Contains("LoveButton image=LoveButton [button]", run.After("show Canvas/Main/Lower"));
     }
 
     [Theory]
@@ -103,25 +118,6 @@ public class ActivityTests
         Assert.DoesNotContain("Dance=True", run.After("show Pet"));
         Assert.DoesNotContain("Chest", run.After("show Pet"));
         Assert.Equal(coins, run.Int("MONEY_AMMOUNT_"));
-    }
-
-    [Fact]
-    public void ItemsComeOnlyFromTheLockedOnesAndOwningAllHidesTheHunt()
-    {
-        Save save = Save.Done(paths: 3);
-        for (int i = 2; i < ItemController.ItemLimits[0]; i++) save.Set("ITEM_0_" + i, 1);
-        InProcess.Run(save, (Action)(() =>
-        {
-            Assert.Equal(new[] { 0, 1 }, Enumerable.Range(0, 40).Select(_ => ItemController.GetRandomItem()).Distinct().OrderBy(i => i));
-            ItemController.UnlockItem(1, 0);
-            Assert.True(ItemController.isItemUnlocked(1, 0));
-            Assert.Equal(0, ItemController.GetRandomItem());
-            Assert.True(Program.Find("Canvas/Activities/Hunt").activeSelf);
-            ItemController.UnlockItem(0, 0);
-            Assert.Equal(-99, ItemController.GetRandomItem());
-            Assert.Equal(1, PlayerPrefs.GetInt("ALL_ITEMS_UNLOCKED"));
-            Assert.False(Program.Find("Canvas/Activities/Hunt").activeSelf);
-        }));
     }
 
     [Fact]

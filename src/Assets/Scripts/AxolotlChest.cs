@@ -26,7 +26,7 @@ public class AxolotlChest : MonoBehaviour
 
         if (TreasureHuntBehaviour.instance.CarriesChest)
         {
-            TreasureHuntBehaviour.instance.Finish();
+            TreasureHuntBehaviour.instance.SendMessage("OnChestDeliver");
         }
 
         this.gameObject.SetActive(false);
