@@ -251,7 +251,8 @@ public class ActivityTests
     public void SnakeCollectibleRaisesLoveAHazardSpinsACoinPaysFiveAndBackLeadsHome()
     {
         int coins = 0;
-        Played run = Live(Save.Done(coins: 10), "click Canvas/Main/Lower/PlayButton\nwait 1\nshow Canvas/Love", (Action)(() =>
+        // the axolotl swims on by itself: a fixed seed puts the worm out of its way for the first second
+        Played run = Live(Save.Done(coins: 10), (Action)(() => UnityEngine.Random.InitState(1)), "click Canvas/Main/Lower/PlayButton\nwait 1\nshow Canvas/Love", (Action)(() =>
         {
             float love = AxolotlStats.GetStat(eAxolotlStat.LOVE);
             Assert.Equal((0f, 10), (love, Inventory.GetCoinCount()));

@@ -304,13 +304,13 @@ public class BookTests
         Action ready = HyperAds.MakeAdReadyForTest;
         Played run = InProcess.Run(Save.Done().Full().Set("CanShowXPAD", 1).Set("CanShowMEDUSAD", 1),
             ready, "wait 0.2", "click Canvas/Main/AdBubble", "wait 3", "show Canvas/Money/Coins",
-            ready, "wait 2", "click Canvas/Main/XPAdBubble", "wait 8", ready, "wait 16", "click Medusa", "wait 3");
+            ready, "wait 2", "click Canvas/Main/XPAdBubble", "wait 10", ready, "wait 16", "click Medusa", "wait 3");
         Assert.Contains("text=\"100\"", run.After("show Canvas/Money/Coins"));
         Assert.Contains("ads: rewarded video shown (getotherReward)", run.After("click Canvas/Main/XPAdBubble"));
-        Assert.Equal(10, Regex.Matches(run.After("wait 8"), "sound: expSpawn").Count);
-        Assert.True(run.Float("EXPERIENCE_") >= 10);
+        Assert.Equal(10, Regex.Matches(run.After("wait 10"), "sound: expSpawn").Count);
+        Assert.Equal(10, run.Float("EXPERIENCE_"));
         Assert.Contains("ads: rewarded video shown", run.After("click Medusa"));
-        Assert.True(run.Int("MONEY_AMMOUNT_") >= 175);
+        Assert.Equal(100 + 75, run.Int("MONEY_AMMOUNT_"));
         Assert.True(run.Prefs.ContainsKey("NEXTREWARDEDAD") && run.Prefs.ContainsKey("NEXTREWARDEDXPAD") && run.Prefs.ContainsKey("MEDUSADAD"));
     }
 
