@@ -145,20 +145,25 @@ public static partial class MainScene
         var foods = Add<FoodMarket>("Canvas/Book/FoodMarket");
         foods.MenuSlots = Many(3, i =>
         {
+            Go("Canvas/Book/FoodMarket/Menu/Slot" + i, -3 + 3 * i, -7);
             var slot = Add<FoodMenuSlot>("Canvas/Book/FoodMarket/Menu/Slot" + i);
             slot.id = i;
             slot.FoodRenderer = Img("Canvas/Book/FoodMarket/Menu/Slot" + i + "/Food", "Empty");
             Btn("Canvas/Book/FoodMarket/Menu/Slot" + i, slot.UnequipFood);
+            On("Canvas/Book/FoodMarket/Menu/Slot" + i, EventTriggerType.Drop, slot.Drop);
             return slot;
         });
         Add<AutomaticFoodMenuManager>("Canvas/Book/FoodMarket").allMySlots = foods.MenuSlots;
         foods.slots = Many(8, i =>
         {
+            Go("Canvas/Book/FoodMarket/Slots/Slot" + i, -3 + 2 * (i % 4), 4 - 3 * (i / 4));
             var slot = Add<FoodMarketSlot>("Canvas/Book/FoodMarket/Slots/Slot" + i);
             slot.foodRenderer = Img("Canvas/Book/FoodMarket/Slots/Slot" + i, "Empty");
             slot.Lock = Go("Canvas/Book/FoodMarket/Slots/Slot" + i + "/Lock");
             slot.LockedColor = Color.black;
             Btn("Canvas/Book/FoodMarket/Slots/Slot" + i, slot.OnTap);
+            On("Canvas/Book/FoodMarket/Slots/Slot" + i, EventTriggerType.BeginDrag, slot.StartDrag);
+            On("Canvas/Book/FoodMarket/Slots/Slot" + i, EventTriggerType.EndDrag, slot.EndDrag);
             return slot;
         });
         foods.PurchaseFoodButton = Btn("Canvas/Book/FoodMarket/Purchase", foods.TryPurchaseNewFood).gameObject;
@@ -171,18 +176,23 @@ public static partial class MainScene
         Btn("Canvas/Book/FoodMarket/Previous", foods.MovePreviousPage);
 
         var hats = Add<HatMarket>("Canvas/Book/HatMarket");
+        Go("Canvas/Book/HatMarket/Equipped", 0, -7);
         var equipped = Add<HatsEquipedSlot>("Canvas/Book/HatMarket/Equipped");
         equipped.HatRenderer = Img("Canvas/Book/HatMarket/Equipped/Hat", "Empty");
         equipped.crossToUnequip = Btn("Canvas/Book/HatMarket/Equipped/Unequip", hats.UnequipHat).gameObject;
+        On("Canvas/Book/HatMarket/Equipped", EventTriggerType.Drop, equipped.Drop);
         hats.MenuSlots = new[] { equipped };
         hats.slots = Many(8, i =>
         {
+            Go("Canvas/Book/HatMarket/Slots/Slot" + i, -3 + 2 * (i % 4), 4 - 3 * (i / 4));
             var slot = Add<HatsMarketSlot>("Canvas/Book/HatMarket/Slots/Slot" + i);
             slot.hatRenderer = Img("Canvas/Book/HatMarket/Slots/Slot" + i, "Empty");
             slot.Lock = Go("Canvas/Book/HatMarket/Slots/Slot" + i + "/Lock");
             slot.LockedColor = Color.black;
             slot.invisibleColor = new Color(1, 1, 1, 0);
             Btn("Canvas/Book/HatMarket/Slots/Slot" + i, slot.OnTap);
+            On("Canvas/Book/HatMarket/Slots/Slot" + i, EventTriggerType.BeginDrag, slot.StartDrag);
+            On("Canvas/Book/HatMarket/Slots/Slot" + i, EventTriggerType.EndDrag, slot.EndDrag);
             return slot;
         });
         hats.PurchaseHatButton = Btn("Canvas/Book/HatMarket/Purchase", hats.TryPurchaseNewHat).gameObject;

@@ -51,8 +51,9 @@ public static class Program
                 break;
             case "drag":
                 int cut = rest.IndexOf(' ');
+                // a target named by its path is the object under the pointer at release
                 if (cut > 0 && Object(rest.Substring(0, cut)) is GameObject d && Position(rest.Substring(cut + 1)) is Vector3 to)
-                    PlayerHost.Drag(d, to);
+                    PlayerHost.Drag(d, to, Find(rest.Substring(cut + 1)));
                 break;
             case "press": if (Position(rest) is Vector3 p) PlayerHost.Press(p); break;
             case "move": if (Position(rest) is Vector3 m) PlayerHost.Move(m); break;

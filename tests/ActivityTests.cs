@@ -353,6 +353,17 @@ public class ActivityTests
     }
 
     [Fact]
+    public void PearltleOpensTheDailyRewardExceptWhileAnActivityHasClosedIt()
+    {
+        Played run = Play.Run("click Canvas/Main/Pearltle\nshow Canvas/DailyReward\nclick Canvas/DailyReward/Close\nshow Canvas/DailyReward\n" + Menu + "Bubbles\n"
+            + "click Canvas/Main/Pearltle\nshow Canvas/DailyReward", Save.Done());
+        string[] daily = All(run, "show Canvas/DailyReward");
+        Assert.Contains("Canvas/DailyReward/Close image=Close [button]", daily[0]);
+        Assert.Contains("(Canvas/DailyReward is not active)", daily[1]);
+        Assert.Contains("(Canvas/DailyReward is not active)", daily[2]);
+    }
+
+    [Fact]
     public void DeveloperKeysFillStatsGiveTheMedusaRewardTryRateMeAndEmptyStats()
     {
         Played run = Play.Run("key A\nkey D\nkey F\nwait 1\nshow Canvas/Main/Lower\nkey Space\nkey Space\nkey Space\nshow Canvas/RateUs\nkey Space\nshow Canvas/RateUs\nkey G\nwait 3", Save.Done());

@@ -62,6 +62,25 @@ public class BookTests
     }
 
     [Fact]
+    public void DraggingAnOwnedFoodOrHatOntoAMenuSlotEquipsItWhileALockedOneDragsNothing()
+    {
+        Vector3 image = default, target = default;
+        Played run = InProcess.Run(Save.Done().Set("AxolFood_3", 1).Set("SlotFood_1", 3).Set("AxolHat_2", 1), Book.Trim(), "click Canvas/Book/Index/FoodMarket",
+            "drag Canvas/Book/FoodMarket/Slots/Slot2 Canvas/Book/FoodMarket/Menu/Slot2", "show Canvas/Book/FoodMarket/Menu/Slot2", "drag Canvas/Book/FoodMarket/Slots/Slot1 Canvas/Book/FoodMarket/Menu/Slot2",
+            (Action)(() => (image, target) = (Program.Find("Canvas/Book/FoodMarket/Drag").transform.position, Program.Find("Canvas/Book/FoodMarket/Menu/Slot2").transform.position)),
+            "show Canvas/Book/FoodMarket/Menu", "click Canvas/Book/Back", "click Canvas/Book/Index/HatMarket",
+            "drag Canvas/Book/HatMarket/Slots/Slot0 Canvas/Book/HatMarket/Equipped", "show Pet/Skins/Adult/Hat");
+        Assert.EndsWith("Menu/Slot2/Food", run.After("show Canvas/Book/FoodMarket/Menu/Slot2").TrimEnd());
+        string menu = run.After("show Canvas/Book/FoodMarket/Menu");
+        Assert.Contains("Menu/Slot1/Food\n", menu);
+        Assert.Contains("Menu/Slot2/Food image=Food_3", menu);
+        Assert.Equal(0, Vector2.Distance(target, image), 3);
+        Assert.Contains("Hat sprite=Hat_2", run.After("show Pet/Skins/Adult/Hat"));
+        Assert.Equal(-1, run.Int("SlotFood_1"));
+        Assert.Equal(2, run.Int("CurrentHat_0"));
+    }
+
+    [Fact]
     public void EggMarketSellsAnEggGroupFor20GemsAndTurnsPages()
     {
         Played run = Play.Run(Book + "click Canvas/Book/Index/EggMarket\nclick Canvas/Book/EggMarket/Purchase\nwait 4\nshow Canvas/Book/EggMarket/New\n"

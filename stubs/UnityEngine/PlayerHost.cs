@@ -121,8 +121,9 @@ namespace UnityEngine
             any |= Send<IPointerUpHandler>(g, h => h.OnPointerUp(data));
             return Send<IPointerClickHandler>(g, h => h.OnPointerClick(data)) || any;
         }
-        /// <summary>A drag of the object to a screen point over a few frames: the mouse is held meanwhile.</summary>
-        public static bool Drag(GameObject g, Vector3 to, int steps = 6)
+        /// <summary>A drag of the object to a screen point over a few frames: the mouse is held meanwhile.
+        /// At release the object under the pointer, when there is one, gets the drop (before the drag ends, as in Unity).</summary>
+        public static bool Drag(GameObject g, Vector3 to, GameObject under = null, int steps = 6)
         {
             Vector3 from = ScreenPosition(g);
             var data = Pointer(g, from);
@@ -141,6 +142,7 @@ namespace UnityEngine
             }
             Input.Release();
             any |= Send<IPointerUpHandler>(g, h => h.OnPointerUp(data));
+            if (under != null) any |= Send<IDropHandler>(under, h => h.OnDrop(data));
             any |= Send<IEndDragHandler>(g, h => h.OnEndDrag(data));
             return any;
         }

@@ -79,6 +79,7 @@ namespace UnityEngine.EventSystems
     public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
+    public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
 
     public class BaseEventData
     {
@@ -97,6 +98,25 @@ namespace UnityEngine.EventSystems
         public static EventSystem current => FindObjectOfType<EventSystem>();
         /// <summary>Whether the last pointer went to a UI object.</summary>
         public bool IsPointerOverGameObject() => PlayerHost.lastPointerTarget != null && PlayerHost.lastPointerTarget.transform is RectTransform;
+    }
+    public enum EventTriggerType { Drop = 6, BeginDrag = 13, EndDrag = 14 }
+    /// <summary>Calls set in the inspector for the pointer's events on this object.</summary>
+    public class EventTrigger : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDropHandler
+    {
+        [Serializable] public class TriggerEvent : UnityEvent<BaseEventData> { }
+        [Serializable] public class Entry
+        {
+            public EventTriggerType eventID;
+            public TriggerEvent callback = new TriggerEvent();
+        }
+        public List<Entry> triggers = new List<Entry>();
+        void Execute(EventTriggerType id, BaseEventData data)
+        {
+            foreach (Entry e in triggers.ToList()) if (e.eventID == id) e.callback.Invoke(data);
+        }
+        public void OnBeginDrag(PointerEventData eventData) => Execute(EventTriggerType.BeginDrag, eventData);
+        public void OnEndDrag(PointerEventData eventData) => Execute(EventTriggerType.EndDrag, eventData);
+        public void OnDrop(PointerEventData eventData) => Execute(EventTriggerType.Drop, eventData);
     }
     public class BaseInputModule : UIBehaviour { }
     public class StandaloneInputModule : BaseInputModule { }
