@@ -60,11 +60,6 @@ namespace HyperStore
 
         public void BuyProductID(int index)
         {
-            if (index < 0 || index >= _products.Length)
-            {
-                Debug.Log("BuyProductID FAIL. No product at index " + index);
-                return;
-            }
             if (!IsInitialized())
             {
                 Debug.Log("BuyProductID FAIL. Not initialized.");
@@ -84,10 +79,6 @@ namespace HyperStore
 
         public string GetProductNameByIndex(int index)
         {
-            if (index < 0 || index >= _products.Length)
-            {
-                return string.Empty;
-            }
             if (IsInitialized())
             {
                 Product product = m_StoreController.products.WithID(_products[index]);

@@ -8,11 +8,6 @@ public class StoreButtonUI : MonoBehaviour
 
     public void CalLReward()
     {
-        if (HyperStoreManager.instance == null)
-        {
-            Debug.Log("Store not available");
-            return;
-        }
         HyperStoreManager.instance.BuyProductID(index);
     }
 }

@@ -15,11 +15,7 @@ public class ChestTutorial : MonoBehaviour
     public void PlayStep(eChestTutotrialStep step)
     {
         currentStep = (int)step;
-        bool end = step == eChestTutotrialStep.ENDTUTORIAL;
-        if (end)
-            PlayerPrefs.SetString(TutorialManager.chestTutorialKey, "DONE");
-
         for (int i = 0; i < steps.Length; i++)
-            steps[i].SetActive(!end && i == currentStep);
+            steps[i].SetActive(i == currentStep);
     }
 }

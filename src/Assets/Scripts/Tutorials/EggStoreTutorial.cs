@@ -13,11 +13,7 @@ public class EggStoreTutorial : MonoBehaviour
 
     public void PlayStep(eEggTutorialStep step)
     {
-        bool end = step == eEggTutorialStep.ENDTUTORIAL;
-        if (end)
-            PlayerPrefs.SetString(TutorialManager.eggTutorialKey, "DONE");
-
         for (int i = 0; i < steps.Length; i++)
-            steps[i].SetActive(!end && i == (int)step);
+            steps[i].SetActive(i == (int)step);
     }
 }
