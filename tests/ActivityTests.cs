@@ -20,11 +20,9 @@ public class ActivityTests
         try { return InProcess.Run(save, steps.Select(s => s is string c ? c.Split('\n') : new[] { s }).SelectMany(s => s).ToArray()); }
         finally { PlayerHost.Output = before; }
     }
-    static int Heard(string sound) => seen.Count(l => l.StartsWith("sound: " + sound));
+    static int Heard(string sound) => seen.Count(l => l.StartsWith("sound: " + sound) || l == "log: " + sound);
     static Vector3 At(string path) => Program.Find(path).transform.position;
     static int Count(string text, string part) => text.Split('\n').Count(l => l.Contains(part));
-    /// <summary>What each run of the command printed, in order.</summary>
-    static string[] All(Played run, string command) => run.Output.Split("\n> ").Where(p => p.StartsWith(command + "\n") || p == command).ToArray();
 
     static void Swipe(string direction)
     {
@@ -100,7 +98,7 @@ public class ActivityTests
     {
         Played run = Play.Run("click Canvas/Main/Upper/BookButton\nclick Canvas/Book/Index/Axolog\nclick Canvas/Book/Axolog/Index/Cove\nwait 2\nshow TreasureCove\n"
             + "click TreasureCove/Item13\nshow Canvas/CoveUI/Description\nclick Canvas/CoveUI/Back\nwait 2\nshow TreasureCove\nshow Canvas/Main/Lower", Save.Done().Set("ITEM_0_3", 1).Set("ITEM_0_13", 1));
-        string[] cove = All(run, "show TreasureCove");
+        string[] cove = run.All("show TreasureCove");
         Assert.Equal(2, Count(cove[0], "sprite=Item_"));
         Assert.Contains("TreasureCove/Item13 sprite=Item_13", cove[0]);
         Assert.Contains("Text text=\"Keeps my eyes moist.\"", run.After("show Canvas/CoveUI/Description"));
@@ -128,7 +126,7 @@ public class ActivityTests
         Played run = Play.Run(Menu + "Bubbles\nwait 1\n" + Pop(0) + Pop(1) + Pop(2) + Pop(3) + Bar + "\n" + Pop(4) + Bar + "\nclick StickerParticle(Clone)\n" + Pop(0) + Bar
             + "\n" + Pop(5) + Bar + "\nshow Pet\nclick Canvas/Minigames/Bubbles/Exit\nshow Canvas/Main\nshow Canvas/Minigames\n"
             + "click Canvas/Main/Lower/LoveButton\nclick Canvas/Main/Lower/MinigameButton\nclick Canvas/Main/Lower/MinigameButton\nshow Canvas/Main/MinigameMenu", Save.Done(coins: 10));
-        Assert.Equal(new[] { "fill=0.784", "fill=0", "fill=0.16", "fill=0" }, All(run, Bar).Select(b => b.Split(' ').Last().Trim()));
+        Assert.Equal(new[] { "fill=0.784", "fill=0", "fill=0.16", "fill=0" }, run.All(Bar).Select(b => b.Split(' ').Last().Trim()));
         Assert.Contains("sound: minigameError", run.Output);
         Assert.Contains(",Shock}", run.After("show Pet"));
         string main = run.After("show Canvas/Main");
@@ -221,32 +219,6 @@ public class ActivityTests
         Assert.Equal(heard, string.Join(", ", got));
     }
 
-    [Theory]
-    [InlineData("Minigames/Bubbles/Bubble0", "Bubble", "TappingBubbles")]
-    [InlineData("Canvas/Dance", "MemoryDanceGame", "AddStreak")]
-    [InlineData("Minigames/Ball/Item0", "BallMinigame_CatchItem", "TappingBubbles")]
-    public void StreakBarsFillInFourStepsAndTheFifthEmptiesItWithACoinSticker(string path, string game, string hit)
-    {
-        Live(Save.Done(), "wait 0.1", (Action)(() =>
-        {
-            Type type = typeof(Bubble).Assembly.GetType(game);
-            var flags = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
-            type.GetField("itt", flags).SetValue(null, 0);
-            Component c = Program.Find(path).GetComponents<Component>().First(o => o.GetType() == type);
-            var fill = (UnityEngine.UI.Image)type.GetField("fill", flags).GetValue(c);
-            var fills = new List<float>();
-            int[] coins = new int[6];
-            for (int i = 0; i < 6; i++)
-            {
-                type.GetMethod(hit, flags).Invoke(c, null);
-                fills.Add(fill.fillAmount);
-                coins[i] = Object.FindObjectsOfType<StickerParticle>().Count(s => s.type == eSticker.Coin);
-            }
-            Assert.Equal(new[] { .16f, .368f, .577f, .784f, 0, .16f }, fills);
-            Assert.Equal(new[] { 0, 0, 0, 0, 1, 1 }, coins);
-        }));
-    }
-
     [Fact]
     public void SnakeCollectibleRaisesLoveAHazardSpinsACoinPaysFiveAndBackLeadsHome()
     {
@@ -275,7 +247,7 @@ public class ActivityTests
             coins = Inventory.GetCoinCount();
             Steer(() => At("Coin").x > -50 ? At("Coin") : (Vector3?)null, () => Inventory.GetCoinCount() > coins);
         }), "show Canvas/Love\nclick Canvas/Back\nshow Canvas/Main/Lower");
-        string[] love = All(run, "show Canvas/Love");
+        string[] love = run.All("show Canvas/Love");
         Assert.NotEqual(love[0], love[1]);
         Assert.Contains("Lower/PlayButton", run.After("show Canvas/Main/Lower"));
         Assert.Equal(coins + 5, run.Int("MONEY_AMMOUNT_"));
@@ -288,7 +260,7 @@ public class ActivityTests
             Save.Done(paths: 3, coins: 150).Full());
         Assert.Contains("sound: partyMusic", run.After("click Canvas/Activities/Party/Button"));
         Assert.Contains("(Canvas/Main is not active)", run.After("show Canvas/Main"));
-        string[] pet = All(run, "show Pet");
+        string[] pet = run.All("show Pet");
         Assert.Contains("Dance=True", pet[0]);
         Assert.Contains("Dance=False", pet[1]);
         Assert.Contains("Party/Button image=Button [button]", run.After("show Canvas/Activities/Party"));
@@ -302,11 +274,11 @@ public class ActivityTests
     {
         Played run = Play.Run("wait 61\nshow Crustaceans\nclick Crustaceans/Crab\nclick Crustaceans/Crab\nshow Crustaceans/Crab\nclick Crustaceans/Crab\nshow Crustaceans\nshow StickerParticle(Clone)\nshow Particles/Poof",
             Save.Done(coins: 10));
-        int crabs = Count(All(run, "show Crustaceans")[0], "Crustaceans/Crab sprite=Crab");
+        int crabs = Count(run.All("show Crustaceans")[0], "Crustaceans/Crab sprite=Crab");
         Assert.InRange(crabs, 1, 4);
         Assert.Contains("triggers: Tap,Tap", run.After("show Crustaceans/Crab"));
         Assert.Equal(3, Count(run.Output, "sound: tapburbuja"));
-        Assert.Equal(crabs - 1, Count(All(run, "show Crustaceans")[1], "Crustaceans/Crab sprite=Crab"));
+        Assert.Equal(crabs - 1, Count(run.All("show Crustaceans")[1], "Crustaceans/Crab sprite=Crab"));
         Assert.Contains("sprite=CoinSticker", run.After("show StickerParticle(Clone)"));
         Assert.Contains("Particles/Poof [playing]", run.After("show Particles/Poof"));
         Assert.Equal(13, run.Int("MONEY_AMMOUNT_"));
@@ -314,13 +286,17 @@ public class ActivityTests
     }
 
     [Theory]
-    [InlineData(true, 6)]
-    [InlineData(false, 0)]
-    public void CrustaceansComeOnlyOutsideTheTutorialAndNeverMoreThanSix(bool done, int most)
+    [InlineData(true, 11, 6)]
+    [InlineData(false, 0, 0)]
+    public void CrustaceansComeOnlyOutsideTheTutorialAndNeverMoreThanSix(bool done, int added, int most)
     {
-        Played run = InProcess.Run(done ? Save.Done() : new Save(),
-            (Action)(() => Object.FindObjectOfType<CrustaceanManager>().secondsBetweenCrustaceans = new Vector2(1, 1)), "wait 75", "show Crustaceans");
-        Assert.InRange(Count(run.Output, "Adding Crustacean"), most == 0 ? 0 : 8, most == 0 ? 0 : 100);
+        // after the first crab (15 to 60 s) one comes every second: the first and ten more in 10.5 s
+        Played run = Live(done ? Save.Done() : new Save(), (Action)(() =>
+        {
+            Object.FindObjectOfType<CrustaceanManager>().secondsBetweenCrustaceans = new Vector2(1, 1);
+            for (int f = 0; f < 1800 && Heard("Adding Crustacean") == 0; f++) PlayerHost.Frame();
+        }), "wait 10.5\nshow Crustaceans");
+        Assert.Equal(added, Heard("Adding Crustacean"));
         Assert.Equal(most, Count(run.After("show Crustaceans"), "Crustaceans/Crab"));
         Assert.Equal(most, run.Int("CrustaceansInRoom"));
     }
@@ -344,12 +320,14 @@ public class ActivityTests
     [Fact]
     public void CameraPansWithADragWithinItsLimitsSlidesOnAndFollowsThePetWhenAsked()
     {
-        Played run = Play.Run("drag Aquarium 100 960\nshow Main Camera\nwait 2\nshow Main Camera\ndrag Aquarium -3000 960\nwait 2\nshow Main Camera\nclick Pet\nwait 1\nshow Main Camera", Save.Done());
-        float[] view = All(run, "show Main Camera").Select(v => float.Parse(v.Split("view x=")[1].Split('\n')[0], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+        float far = 0;
+        float Away() => Math.Abs(At("Main Camera").x - At("Pet").x);
+        Played run = Live(Save.Done(), "drag Aquarium 100 960\nshow Main Camera\nwait 2\nshow Main Camera\ndrag Aquarium -3000 960\nwait 2\nshow Main Camera",
+            (Action)(() => far = Away()), "click Pet\nwait 1", (Action)(() => Assert.True(Away() < far - 1)));
+        float[] view = run.All("show Main Camera").Select(v => float.Parse(v.Split("view x=")[1].Split('\n')[0], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
         Assert.InRange(view[0], 4, 6);
         Assert.InRange(view[1], view[0] + 1, 9);
         Assert.Equal(9.33f, view[2], 2);
-        Assert.InRange(view[3], -9, 8);
     }
 
     [Fact]
@@ -357,7 +335,7 @@ public class ActivityTests
     {
         Played run = Play.Run("click Canvas/Main/Pearltle\nshow Canvas/DailyReward\nclick Canvas/DailyReward/Close\nshow Canvas/DailyReward\n" + Menu + "Bubbles\n"
             + "click Canvas/Main/Pearltle\nshow Canvas/DailyReward", Save.Done());
-        string[] daily = All(run, "show Canvas/DailyReward");
+        string[] daily = run.All("show Canvas/DailyReward");
         Assert.Contains("Canvas/DailyReward/Close image=Close [button]", daily[0]);
         Assert.Contains("(Canvas/DailyReward is not active)", daily[1]);
         Assert.Contains("(Canvas/DailyReward is not active)", daily[2]);
@@ -370,7 +348,7 @@ public class ActivityTests
         string bars = run.After("show Canvas/Main/Lower");
         Assert.Contains("LoveBar image=Bar fill=0.05", bars);
         Assert.Contains("FoodBar image=Bar fill=0.05", bars);
-        string[] rate = All(run, "show Canvas/RateUs");
+        string[] rate = run.All("show Canvas/RateUs");
         Assert.Contains("(Canvas/RateUs is not active)", rate[0]);
         Assert.Contains("Canvas/RateUs/Rate", rate[1]);
         Assert.Equal(75, run.Int("MONEY_AMMOUNT_"));

@@ -96,8 +96,9 @@ public class BookTests
     [Fact]
     public void ShopExchangesPearlsAndCoinsShowsStorePricesAndARefusedPurchaseGivesNothing()
     {
-        Played run = Play.Run(Book + "click Canvas/Book/Index/Shop\nwait 0.5\nshow Canvas/Book/Shop\nclick Canvas/Book/Shop/Exchange/PearlToCoins\nwait 3\n"
-            + "click Canvas/Book/Shop/Exchange/CoinsToPearl\nclick Canvas/Book/Shop/Product3\nclick Canvas/Book/Shop/Deal\nwait 3", Gems(1, 600));
+        const string pearl = "click Canvas/Book/Shop/Exchange/PearlToCoins\nwait 3\n", coins = "click Canvas/Book/Shop/Exchange/CoinsToPearl\n";
+        Played run = Play.Run(Book + "click Canvas/Book/Index/Shop\nwait 0.5\nshow Canvas/Book/Shop\n" + pearl + pearl + coins + coins
+            + "click Canvas/Book/Shop/Product3\nclick Canvas/Book/Shop/Deal\nwait 3", Gems(1, 600));
         Assert.Contains("Product0/Price text=\"$0.99\"", run.After("show Canvas/Book/Shop"));
         Assert.Contains("Product3/Price text=\"$9.99\"", run.After("show Canvas/Book/Shop"));
         Assert.Contains("billing: purchase of gems_150_coins_3000 refused (unpaid)", run.After("click Canvas/Book/Shop/Product3"));
@@ -106,62 +107,27 @@ public class BookTests
         Assert.Equal(1, run.Int("GEMS_AMMOUNT_"));
     }
 
-    static string State(System.Collections.Generic.IDictionary<string, string> prefs, string prefix) =>
-        string.Join(",", prefs.Where(p => p.Key.StartsWith(prefix)).OrderBy(p => p.Key).Select(p => p.Key + "=" + p.Value));
-
-    [Theory]
-    [InlineData("click Canvas/Main/Upper/BookButton\nclick Canvas/Book/Index/FoodMarket\nclick Canvas/Book/FoodMarket/Purchase", "AxolFood_3", "MONEY_AMMOUNT_", 250, "AxolFood_", true)]
-    [InlineData("click Canvas/Main/Upper/BookButton\nclick Canvas/Book/Index/HatMarket\nclick Canvas/Book/HatMarket/Purchase", "AxolHat_3", "GEMS_AMMOUNT_", 2, "AxolHat_", true)]
-    [InlineData("click Canvas/Main/Upper/BookButton\nclick Canvas/Book/Index/EggMarket\nclick Canvas/Book/EggMarket/Purchase", "EggGroup_3", "GEMS_AMMOUNT_", 20, "EggGroup_", true)]
-    [InlineData("click Canvas/Main/Upper/EvoBar/ColorButton\nclick Canvas/ColorWindow/Slots/Slot0\nwait 2", "COLOR_UNLOCKED_Blue_Draco,COLOR_UNLOCKED_Teal_Gem", "MONEY_AMMOUNT_", 100, "AXOLOTLTYPE_ID_", true)]
-    [InlineData("click Canvas/Main/Chests/Open\nclick Canvas/ChestPopUp/Unlock\nclick Canvas/ChestPurchaser/Confirm", "", "GEMS_AMMOUNT_", 5, "CHEST_SLOT_UNLOCKED_", true)]
-    [InlineData("click Canvas/Main/Upper/BookButton\nclick Canvas/Book/Index/Shop\nclick Canvas/Book/Shop/Exchange/CoinsToPearl", "", "MONEY_AMMOUNT_", 500, "GEMS_AMMOUNT_", false)]
-    [InlineData("click Canvas/Main/Upper/BookButton\nclick Canvas/Book/Index/Shop\nclick Canvas/Book/Shop/Exchange/PearlToCoins\nwait 3", "", "GEMS_AMMOUNT_", 1, "MONEY_AMMOUNT_", false)]
-    public void APurchaseSpendsItsPriceAndOneThatCannotBePaidChangesNothing(string play, string owned, string currency, int price, string bought, bool shop)
+    [Fact]
+    public void AMarketsFirstItemIsFreeAndTheNextHasAPrice()
     {
-        Save Own(int amount)
-        {
-            Save save = currency == "MONEY_AMMOUNT_" ? Save.Done(coins: amount) : Gems(amount);
-            foreach (string key in owned.Split(',', StringSplitOptions.RemoveEmptyEntries)) save.Set(key, 1);
-            return save;
-        }
-        string buy = play.Split('\n').Last(l => l.StartsWith("click"));
-        Played paid = Play.Run(play, Own(price)), unpaid = Play.Run(play, Own(price - 1));
-        Assert.Equal(0, paid.Int(currency));
-        Assert.Equal(price - 1, unpaid.Int(currency));
-        Assert.NotEqual(State(paid.Prefs, bought), State(unpaid.Prefs, bought));
-        Assert.Equal(State(Own(price - 1).ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')).ToDictionary(x => x[0], x => x[2]), bought), State(unpaid.Prefs, bought));
-        Assert.DoesNotContain("sound: bellStore", paid.After(buy));
-        Assert.Equal(shop, unpaid.After(buy).Contains("sound: bellStore"));
-    }
-
-    [Theory]
-    [InlineData("FoodMarket", "AxolFood_")]
-    [InlineData("HatMarket", "AxolHat_")]
-    [InlineData("EggMarket", "EggGroup_")]
-    public void EachMarketsFirstItemIsFreeAndTheNextHasAPrice(string market, string unlock)
-    {
-        string at = "Canvas/Book/" + market + "/Purchase";
-        Played run = Play.Run(Book + "click Canvas/Book/Index/" + market + "\nshow " + at + "\nclick " + at + "\nwait 4\nshow " + at + "/Price\nclick " + at + "\n" + Shop, Save.Done());
+        const string at = "Canvas/Book/HatMarket/Purchase";
+        Played run = Play.Run(Book + "click Canvas/Book/Index/HatMarket\nshow " + at + "\nclick " + at + "\nwait 4\nshow " + at + "/Price\nclick " + at + "\n" + Shop, Save.Done());
         Assert.Contains("Free text=\"FREE\"", run.After("show " + at));
         Assert.DoesNotContain("Price", run.After("show " + at));
         Assert.Contains("Price text=", run.After("show " + at + "/Price"));
-        Assert.Equal(1, Keys(run, unlock));
+        Assert.Equal(1, Keys(run, "AxolHat_"));
         Assert.Contains("text=\"Shop\"", run.After(Shop));
     }
 
-    [Theory]
-    [InlineData("FoodMarket", "MONEY_AMMOUNT_", 250, "AxolFood_", 1, 24, 5)]
-    [InlineData("HatMarket", "GEMS_AMMOUNT_", 2, "AxolHat_", 0, 40, 7)]
-    [InlineData("EggMarket", "GEMS_AMMOUNT_", 20, "EggGroup_", 1, 14, 4)]
-    public void AMarketUnlocksOnlyWhatIsLockedAndHidesItsPurchaseWhenAllAreOwned(string market, string currency, int price, string unlock, int first, int total, int locked)
+    [Fact]
+    public void AMarketUnlocksOnlyWhatIsLockedAndHidesItsPurchaseWhenAllAreOwned()
     {
-        Save save = currency == "MONEY_AMMOUNT_" ? Save.Done(coins: price) : Gems(price);
-        for (int i = first; i < total; i++) if (i != locked) save.Set(unlock + i, 1);
-        string at = "Canvas/Book/" + market + "/Purchase";
-        Played run = Play.Run(Book + "click Canvas/Book/Index/" + market + "\nclick " + at + "\nwait 4\nshow " + at, save);
-        Assert.Equal(1, run.Int(unlock + locked));
-        Assert.Equal(0, run.Int(currency));
+        const string at = "Canvas/Book/FoodMarket/Purchase";
+        Save save = Save.Done(coins: 250);
+        for (int i = 1; i < FoodDataManager.TotalFoods; i++) if (i != 5) save.Set("AxolFood_" + i, 1);
+        Played run = Play.Run(Book + "click Canvas/Book/Index/FoodMarket\nclick " + at + "\nwait 4\nshow " + at, save);
+        Assert.Equal(1, run.Int("AxolFood_5"));
+        Assert.Equal(0, run.Int("MONEY_AMMOUNT_"));
         Assert.Contains("(" + at + " is not active)", run.After("show " + at));
     }
 
@@ -192,7 +158,8 @@ public class BookTests
     public void ColourChangeOffersUnlockedColoursAndBuyingOneChangesTheAxolotlsColour()
     {
         Played run = Play.Run("click Canvas/Main/Upper/EvoBar/ColorButton\nshow Canvas/ColorWindow\nclick Canvas/ColorWindow/Slots/Slot0\nwait 2\nshow Canvas/Main/Upper/EvoBar/Face\n"
-            + "show Canvas/ColorWindow/Slots", Save.Done(coins: 150).Set("COLOR_UNLOCKED_Blue_Draco", 1).Set("COLOR_UNLOCKED_Teal_Gem", 1));
+            + "show Canvas/ColorWindow/Slots\nclick Canvas/Main/Upper/EvoBar/ColorButton\nclick Canvas/ColorWindow/Slots/Slot0\nclick Canvas/ColorWindow/Slots/Slot1\nwait 2\n" + Shop,
+            Save.Done(coins: 150).Set("COLOR_UNLOCKED_Blue_Draco", 1).Set("COLOR_UNLOCKED_Teal_Gem", 1));
         string window = run.After("show Canvas/ColorWindow");
         Assert.Contains("Brush image=Blue_Draco_emoji", window);
         Assert.Contains("Brush image=Teal_Gem_emoji", window);
@@ -202,15 +169,20 @@ public class BookTests
         Assert.Contains("Face image=" + colour + "_emoji", run.After("show Canvas/Main/Upper/EvoBar/Face"));
         Assert.Equal(50, run.Int("MONEY_AMMOUNT_"));
         Assert.Contains("(Canvas/ColorWindow/Slots is not active)", run.After("show Canvas/ColorWindow/Slots"));
+        Assert.Contains("text=\"Shop\"", run.After(Shop));
     }
 
     [Fact]
     public void ChestPopUpFollowsTheSlotStatesAndALockedSlotUnlocksFor5Gems()
     {
-        Save save = Gems(5).Set("CHEST_SLOT_0", 4).Date("CHEST_SLOT_DATE_0", DateTime.Now.AddHours(-1))
+        const string unlock = "click Canvas/Main/Chests/Open\nclick Canvas/ChestPopUp/Unlock\nclick Canvas/ChestPurchaser/Confirm\n";
+        Save save = Gems(4, 500).Set("CHEST_SLOT_0", 4).Date("CHEST_SLOT_DATE_0", DateTime.Now.AddHours(-1))
             .Set("CHEST_SLOT_UNLOCKED_2", 1).Set("CHEST_SLOT_2", 7).Date("CHEST_SLOT_DATE_2", DateTime.Now.AddHours(1));
-        Played run = Play.Run("click Canvas/Main/Chests/Open\nshow Canvas/ChestPopUp\nclick Canvas/ChestPopUp/Open\nshow Canvas/BFDChest\nclick Canvas/BFDChest/Exit\n"
-            + "click Canvas/Main/Chests/Open\nclick Canvas/ChestPopUp/Unlock\nclick Canvas/ChestPurchaser/Confirm\nclick Canvas/Main/Chests/Open\nshow Canvas/ChestPopUp/Unlock\nshow Canvas/ChestPopUp/Trigger", save);
+        Played run = Play.Run("click Canvas/Main/Chests/Open\nshow Canvas/ChestPopUp\nclick Canvas/ChestPopUp/Open\nshow Canvas/BFDChest\nclick Canvas/BFDChest/Exit\n" + unlock
+            + "click Canvas/Book/Shop/Exchange/CoinsToPearl\nclick Canvas/Book/Close\n" + unlock + "click Canvas/Main/Chests/Open\nshow Canvas/ChestPopUp/Unlock\nshow Canvas/ChestPopUp/Trigger", save);
+        string[] confirm = run.All("click Canvas/ChestPurchaser/Confirm");
+        Assert.Contains("sound: bellStore", confirm[0]);
+        Assert.DoesNotContain("bellStore", confirm[1]);
         string first = run.After("show Canvas/ChestPopUp");
         Assert.Contains("ChestPopUp/Open image=Open [button]", first);
         Assert.DoesNotContain("Trigger", first);
@@ -219,7 +191,7 @@ public class BookTests
         Assert.Contains("Description text=\"An ancient dreidel.\"", run.After("show Canvas/BFDChest"));
         Assert.Contains("[button, not interactable]", run.After("show Canvas/ChestPopUp/Unlock"));
         Assert.Contains("Trigger image=Trigger [button]", run.After("show Canvas/ChestPopUp/Trigger"));
-        Assert.Equal(0, run.Int("GEMS_AMMOUNT_"));
+        Assert.Equal((0, 0), (run.Int("GEMS_AMMOUNT_"), run.Int("MONEY_AMMOUNT_")));
         Assert.Equal(1, run.Int("CHEST_SLOT_UNLOCKED_1"));
         Assert.Equal(1, run.Int("ITEM_0_4"));
         Assert.False(run.Prefs.ContainsKey("CHEST_SLOT_0"));

@@ -101,18 +101,15 @@ public class CareTests
     }
 
     [Fact]
-    public void TappedStickersFlyToTheirTargetsAndGiveExperienceACoinAndTravelEnergy()
+    public void TappedStickersFlyToTheirTargetsAndGiveExperienceAndACoin()
     {
-        Played run = InProcess.Run(Save.Done().Set("EXPERIENCE_", 60f).Full(),
-            (Action)Inventory.SpawnCoinSticker,
-            (Action)(() => StickerController.instance.TrySpawnSticker(eSticker.Map, new Vector3(2, 0, 0), Vector3.zero, StickerController.instance.GetSprite(eSticker.Map))),
-            (Action)(() => ParticleManager.instance.SpawnExperience(1)),
-            "wait 1", "click StickerParticle(Clone)", "click StickerParticle(Clone)", "show StickerParticle(Clone)", "click StickerParticle(Clone)", "show Game", "wait 1");
-        Assert.Contains("sprite=ExperienceParticle", run.After("show StickerParticle(Clone)"));
-        Assert.Contains("CurvedParticle(Clone) sprite=ExperienceParticle", run.After("show Game"));
-        Assert.Equal(1, run.Int("MONEY_AMMOUNT_"));
-        Assert.Equal(25, run.Int("TRAVEL_ENERGY_"));
+        const string tap = "wait 1\nclick StickerParticle(Clone)\nshow Game\n";
+        Played run = Play.Run("click Canvas/Main/Lower/LoveButton\nclick Pet\n" + tap + "wait 61\nclick Crustaceans/Crab\n" + tap + "wait 2", Stats(30, Save.Done(coins: 10).Set("EXPERIENCE_", 60f)));
+        string[] flying = run.All("show Game");
+        Assert.Contains("Game/CurvedParticle(Clone) sprite=ExperienceParticle", flying[0]);
+        Assert.Contains("Game/CurvedParticle(Clone) sprite=CoinSticker", flying[1]);
         Assert.Equal(61, run.Float("EXPERIENCE_"));
+        Assert.Equal(10 + 1 + 1, run.Int("MONEY_AMMOUNT_"));
     }
 
     [Theory]

@@ -17,6 +17,8 @@ public sealed class Played
     public Dictionary<string, string> Prefs;
     public float Float(string key) => float.Parse(Prefs[key], CultureInfo.InvariantCulture);
     public int Int(string key) => Prefs.TryGetValue(key, out string v) ? int.Parse(v) : 0;
+    /// <summary>What each run of the command printed, in order.</summary>
+    public string[] All(string command) => Output.Split("\n> ").Where(p => p.StartsWith(command + "\n") || p == command).ToArray();
     /// <summary>The output printed by the command, up to the next command.</summary>
     public string After(string command)
     {

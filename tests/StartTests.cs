@@ -18,12 +18,14 @@ public class StartTests
     [Fact]
     public void ReturningLaunchComputesStatsFromTheSavedDatesAndSavesOnQuit()
     {
-        Save save = Save.Done().Date("LoveTimerStart", DateTime.Now.AddMinutes(-30)).Date("CleanTimerStart", DateTime.Now.AddMinutes(-30));
-        Played run = Play.Run("wait 1\nshow Canvas/Tutorial\nshow Pet/Hungry\npause\nresume", save);
+        Save save = Save.Done().Date("LoveTimerStart", DateTime.Now.AddMinutes(-30));
+        Played run = Play.Run("wait 1\nshow Canvas/Tutorial\nshow Pet\npause\nresume", save);
         Assert.Equal(100 - 1500 / 3300f * 100, run.Float("AXOLOTLSTAT_LOVE"), 1);
-        Assert.Equal(100 - 1500 / 3300f * 100, run.Float("AXOLOTLSTAT_CLEAN"), 1);
-        Assert.Equal(0, run.Float("AXOLOTLSTAT_FOOD"));
-        Assert.Contains("Pet/Hungry/Adult", run.After("show Pet/Hungry"));
+        Assert.Equal((0f, 0f), (run.Float("AXOLOTLSTAT_FOOD"), run.Float("AXOLOTLSTAT_CLEAN")));
+        string pet = run.After("show Pet");
+        Assert.Contains("Pet animator{sad=True", pet);
+        Assert.Contains("Pet/Hungry/Adult\n", pet);
+        Assert.EndsWith("Pet/Dirt/Adult sprite=DirtAdult", pet);
         Assert.Contains("(Canvas/Tutorial is not active)", run.After("show Canvas/Tutorial"));
         Assert.Contains("notification scheduled", run.After("pause"));
         Assert.Contains("badge: 0", run.After("resume"));
