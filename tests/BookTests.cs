@@ -66,12 +66,12 @@ public class BookTests
     {
         Vector3 image = default, target = default;
         Played run = InProcess.Run(Save.Done().Set("AxolFood_3", 1).Set("SlotFood_1", 3).Set("AxolHat_2", 1), Book.Trim(), "click Canvas/Book/Index/FoodMarket",
-            "drag Canvas/Book/FoodMarket/Slots/Slot2 Canvas/Book/FoodMarket/Menu/Slot2", "show Canvas/Book/FoodMarket/Menu/Slot2", "drag Canvas/Book/FoodMarket/Slots/Slot1 Canvas/Book/FoodMarket/Menu/Slot2",
+            "drag Canvas/Book/FoodMarket/Slots/Slot1 Canvas/Book/FoodMarket/Menu/Slot2",
             (Action)(() => (image, target) = (Program.Find("Canvas/Book/FoodMarket/Drag").transform.position, Program.Find("Canvas/Book/FoodMarket/Menu/Slot2").transform.position)),
-            "show Canvas/Book/FoodMarket/Menu", "click Canvas/Book/Back", "click Canvas/Book/Index/HatMarket",
+            "drag Canvas/Book/FoodMarket/Slots/Slot2 Canvas/Book/FoodMarket/Menu/Slot0", "show Canvas/Book/FoodMarket/Menu", "click Canvas/Book/Back", "click Canvas/Book/Index/HatMarket",
             "drag Canvas/Book/HatMarket/Slots/Slot0 Canvas/Book/HatMarket/Equipped", "show Pet/Skins/Adult/Hat");
-        Assert.EndsWith("Menu/Slot2/Food", run.After("show Canvas/Book/FoodMarket/Menu/Slot2").TrimEnd());
         string menu = run.After("show Canvas/Book/FoodMarket/Menu");
+        Assert.Contains("Menu/Slot0/Food image=Food_0\n", menu);
         Assert.Contains("Menu/Slot1/Food\n", menu);
         Assert.Contains("Menu/Slot2/Food image=Food_3", menu);
         Assert.Equal(0, Vector2.Distance(target, image), 3);

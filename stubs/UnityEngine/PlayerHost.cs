@@ -123,7 +123,7 @@ namespace UnityEngine
         }
         /// <summary>A drag of the object to a screen point over a few frames: the mouse is held meanwhile.
         /// At release the object under the pointer, when there is one, gets the drop (before the drag ends, as in Unity).</summary>
-        public static bool Drag(GameObject g, Vector3 to, GameObject under = null, int steps = 6)
+        public static bool Drag(GameObject g, Vector3 to, GameObject under = null, int steps = 10)
         {
             Vector3 from = ScreenPosition(g);
             var data = Pointer(g, from);

@@ -37,6 +37,7 @@ public class FoodMarketSlot : MonoBehaviour
 
     public void StartDrag()
     {
+        FoodMarket.SlotToDrop = null;
         if (!foodRenderer.enabled)
         {
             return;
@@ -57,7 +58,7 @@ public class FoodMarketSlot : MonoBehaviour
         {
             FoodMarket.instance.DisbaleDragObject();
             foodRenderer.enabled = true;
-            if (startTime <= 0.2f)
+            if (Time.time - startTime <= 0.2f)
             {
                 AutomaticFoodMenuManager.instance.EquipFood();
             }

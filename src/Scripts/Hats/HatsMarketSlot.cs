@@ -34,6 +34,7 @@ public class HatsMarketSlot : MonoBehaviour
 
     public void StartDrag()
     {
+        HatMarket.SlotToDrop = null;
 
         if (HatsDataManager.isHatUnlocked(HatId))
         {
@@ -50,7 +51,7 @@ public class HatsMarketSlot : MonoBehaviour
         {
             HatMarket.instance.DisbaleDragObject();
             hatRenderer.enabled = true;
-            if (startTime <= 0.2f)
+            if (Time.time - startTime <= 0.2f)
             {
                 HatsEquipedSlot.instance.EquipHatID();
             }
