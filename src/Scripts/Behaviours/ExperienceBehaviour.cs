@@ -297,6 +297,7 @@ public class ExperienceBehaviour : MonoBehaviour {
         }
 
         canAdd = true;
+        isEvolving = false;
         PetInput.TapInput -= TapEvolve;
         CanvasManager.instance.EnableActivitiesUI(true);
 

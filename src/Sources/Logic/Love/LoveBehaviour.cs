@@ -22,6 +22,11 @@ public class LoveBehaviour : MonoBehaviour
         instance = this;
     }
 
+    void OnDestroy()
+    {
+        PetInput.TapInput -= TapLove;
+    }
+
     public void Trigger()
     {
         MiniGameMenu.canOpen = false;
