@@ -17,7 +17,7 @@ public static partial class MainScene
         hunt.buttonAnimator = Add<Animator>("Canvas/Activities/Hunt");
         Btn("Canvas/Activities/Hunt/Button/Travel", hunt.Travel);
         Txt("Canvas/Activities/Hunt/Button/Travel/Price", hunt.travelCost.ToString());
-        hunt.tapTutorial = Off("Canvas/Activities/Hunt/TapTutorial");
+        hunt.tapTutorial = Off("Canvas/Activities/Hunt/Button/TapTutorial");
         hunt.fullChestPopUp = Off("Canvas/Activities/Hunt/FullChest");
         hunt.lovBehRef = love;
         hunt.hungBehRef = hunger;
@@ -27,7 +27,7 @@ public static partial class MainScene
         var cove = Add<WorldItemsManager>("TreasureCove");
         cove.worldID = 0;
         cove.goBackUI = Off("Canvas/CoveUI/Back");
-        Btn("Canvas/CoveUI/Back", cove.OnExit);
+        Btn("Canvas/CoveUI/Back", cove.OnExit, () => cove.goBackUI.SetActive(false));
         cove.tanksAbeEdit = Go("Aquarium/Decor");
         cove.toHide = new[] { Go("Canvas/Main"), Go("Canvas/Money"), Go("Aquarium/Plants"), Go("Canvas/Activities") };
         cove.treasureCovePos = Go("TreasureCove/Floor", 0, -3).transform;
@@ -69,7 +69,7 @@ public static partial class MainScene
         party.partyMus = Add<PartyMusic>("Game");
         party.partyMus.source = Add<AudioSource>("Game/Music");
         party.partyMus.partyClip = Assets.Clip("partyMusic");
-        party.tapTutorial = Off("Canvas/Activities/Party/TapTutorial");
+        party.tapTutorial = Off("Canvas/Activities/Party/Button/TapTutorial");
 
         var crabs = Add<CrustaceanManager>("Crustaceans");
         Set(crabs, "_closeButton", canvas.treasureUICloseButton);

@@ -45,6 +45,7 @@ public static partial class MainScene
         Btn("Canvas/Book/Axolog/Index/Items", () => { canvas.axologIndex.SetActive(false); canvas.axologPage.SetActive(true); page.DrawItemsOnPage(0); });
         GameObject habitatScreen = Off("Canvas/Book/Axolog/Habitat");
         Btn("Canvas/Book/Axolog/Index/Habitats", () => { canvas.axologIndex.SetActive(false); habitatScreen.SetActive(true); });
+        Btn("Canvas/Book/Index/Axolog", () => habitatScreen.SetActive(false));
         var habitats = Add<HabitatUI>("Canvas/Book/Axolog/Habitat");
         habitats.habitats = Many(3, h =>
         {
@@ -75,12 +76,12 @@ public static partial class MainScene
         // Items log: the treasures, by pages, and the selected one's description.
         var log = Add<ItemLog>("Canvas/Book/ItemsLog");
         log.mainPage = Add<ItemPage>("Canvas/Book/ItemsLog/Page");
-        log.mainPage._slots = Many(12, i => Slot("Canvas/Book/ItemsLog/Page/Slot" + i, s => s.OnTap()));
+        log.mainPage._slots = Many(9, i => Slot("Canvas/Book/ItemsLog/Page/Slot" + i, s => s.OnTap()));
         log.SelectedSprite = S("DotSelected");
         log.UnselectedSprite = S("Dot");
         log.selectedRenderer = Img("Canvas/Book/ItemsLog/Selected", "Empty");
         log.selectedDescription = Txt("Canvas/Book/ItemsLog/Description");
-        Set(log, "dots", Many(6, i => Img("Canvas/Book/ItemsLog/Dots/Dot" + i, "Dot")));
+        Set(log, "dots", Many(7, i => Img("Canvas/Book/ItemsLog/Dots/Dot" + i, "Dot")));
         Btn("Canvas/Book/ItemsLog/Next", log.MovePagesForward);
         Btn("Canvas/Book/ItemsLog/Previous", log.MovePagesBackward);
 

@@ -97,13 +97,14 @@ public class ActivityTests
     public void TheCoveFromTheBookShowsTheFoundItemsAndTheirDescriptionsThenBackLeadsHome()
     {
         Played run = Play.Run("click Canvas/Main/Upper/BookButton\nclick Canvas/Book/Index/Axolog\nclick Canvas/Book/Axolog/Index/Cove\nwait 2\nshow TreasureCove\n"
-            + "click TreasureCove/Item13\nshow Canvas/CoveUI/Description\nclick Canvas/CoveUI/Back\nwait 2\nshow TreasureCove\nshow Canvas/Main/Lower", Save.Done().Set("ITEM_0_3", 1).Set("ITEM_0_13", 1));
+            + "click TreasureCove/Item13\nshow Canvas/CoveUI/Description\nclick Canvas/CoveUI/Back\nwait 2\nshow TreasureCove\nshow Canvas/Main/Lower\nshow Canvas/CoveUI", Save.Done().Set("ITEM_0_3", 1).Set("ITEM_0_13", 1));
         string[] cove = run.All("show TreasureCove");
         Assert.Equal(2, Count(cove[0], "sprite=Item_"));
         Assert.Contains("TreasureCove/Item13 sprite=Item_13", cove[0]);
         Assert.Contains("Text text=\"Keeps my eyes moist.\"", run.After("show Canvas/CoveUI/Description"));
         Assert.Contains("(TreasureCove is not active)", cove[1]);
         Assert.Contains("LoveButton image=LoveButton [button]", run.After("show Canvas/Main/Lower"));
+        Assert.DoesNotContain("Back", run.After("show Canvas/CoveUI"));
     }
 
     [Theory]
@@ -305,7 +306,8 @@ public class ActivityTests
     public void HabitatScreenShowsEachHabitatsSlotsAndItsButtonsSwitchHabitats()
     {
         Played run = Play.Run("click Canvas/Main/Upper/BookButton\nclick Canvas/Book/Index/Axolog\nclick Canvas/Book/Axolog/Index/Habitats\nshow Canvas/Book/Axolog/Habitat\n"
-            + "click Canvas/Book/Axolog/Habitat/Button1\nshow Canvas/Book/Axolog/Habitat/Habitat1\nclick Canvas/Book/Axolog/Habitat/Button2\nshow Canvas/Book/Axolog/Habitat/Habitat2",
+            + "click Canvas/Book/Axolog/Habitat/Button1\nshow Canvas/Book/Axolog/Habitat/Habitat1\nclick Canvas/Book/Axolog/Habitat/Button2\nshow Canvas/Book/Axolog/Habitat/Habitat2"
+            + "\nclick Canvas/Book/Close\nclick Canvas/Main/Upper/BookButton\nclick Canvas/Book/Index/Axolog\nshow Canvas/Book/Axolog",
             Save.Done().Set("HABITAT_AXOLOTL_MAINBRANCH_1_1", 19).Set("HABITAT_AXOLOTL_SUBTYPE_1_1", 0));
         string first = run.After("show Canvas/Book/Axolog/Habitat");
         Assert.Contains("Habitat0/Slot0 image=Lock", first);
@@ -315,6 +317,7 @@ public class ActivityTests
         Assert.Contains("Slot1/Face image=Face", second);
         Assert.Equal(2, Count(second, "image=Lock"));
         Assert.Equal(12, Count(run.After("show Canvas/Book/Axolog/Habitat/Habitat2"), "image=Lock"));
+        Assert.DoesNotContain("Habitat/", run.After("show Canvas/Book/Axolog"));
     }
 
     [Fact]

@@ -19,7 +19,7 @@ public class BookTests
     {
         Played run = Play.Run(Book + "show Canvas/Book\nclick Canvas/Book/Index/Axolog\nshow Canvas/Book/Header\nclick Canvas/Book/Axolog/Index/Items\n"
             + "click Canvas/Book/Axolog/Page/Slot1\nshow Canvas/Book/Axolog/Page/Description\nclick Canvas/Book/Back\nclick Canvas/Book/Index/Items\n"
-            + "click Canvas/Book/ItemsLog/Next\nclick Canvas/Book/ItemsLog/Page/Slot1\nshow Canvas/Book/ItemsLog\nclick Canvas/Book/Close\nshow Canvas/Main/Upper",
+            + "click Canvas/Book/ItemsLog/Next\nclick Canvas/Book/ItemsLog/Page/Slot4\nshow Canvas/Book/ItemsLog\nclick Canvas/Book/Close\nshow Canvas/Main/Upper",
             Save.Done().Set("ITEM_0_1", 1).Set("ITEM_0_13", 1));
         Assert.Contains("Canvas/Book/Header text=\"Index\"", run.After("show Canvas/Book"));
         Assert.Contains("Canvas/Book/Index/Shop/Label text=\"Shop\"", run.After("show Canvas/Book"));
@@ -29,7 +29,7 @@ public class BookTests
         Assert.Contains("Selected image=Item_13", log);
         Assert.Contains("Description text=\"Keeps my eyes moist.\"", log);
         Assert.Contains("Dot1 image=DotSelected", log);
-        Assert.Contains("Slot0 image=Item_12 color=RGBA(0.000, 0.000, 0.000, 1.000) [button, not interactable]", log);
+        Assert.Contains("Slot3 image=Item_12 color=RGBA(0.000, 0.000, 0.000, 1.000) [button, not interactable]", log);
         Assert.Contains("BookButton image=BookButton [button]", run.After("show Canvas/Main/Upper"));
     }
 
