@@ -159,7 +159,7 @@ public class BookTests
     {
         Played run = Play.Run("click Canvas/Main/Upper/EvoBar/ColorButton\nshow Canvas/ColorWindow\nclick Canvas/ColorWindow/Slots/Slot0\nwait 2\nshow Canvas/Main/Upper/EvoBar/Face\n"
             + "show Canvas/ColorWindow/Slots\nclick Canvas/Main/Upper/EvoBar/ColorButton\nclick Canvas/ColorWindow/Slots/Slot0\nclick Canvas/ColorWindow/Slots/Slot1\nwait 2\n" + Shop,
-            Save.Done(coins: 150).Set("COLOR_UNLOCKED_Blue_Draco", 1).Set("COLOR_UNLOCKED_Teal_Gem", 1));
+            Save.Done(coins: 150).Set("COLOR_UNLOCKED_ADULT_Blue_Draco", 1).Set("COLOR_UNLOCKED_Teal_Gem", 1));
         string window = run.After("show Canvas/ColorWindow");
         Assert.Contains("Brush image=Blue_Draco_emoji", window);
         Assert.Contains("Brush image=Teal_Gem_emoji", window);

@@ -117,13 +117,14 @@ public class CareTests
     [InlineData(0, 0f, "", "Baby")]
     public void FullExperienceAndTenTapsEvolveToTheNextAgeAndItsLook(int age, float exp, string button, string next)
     {
-        Played run = Play.Run("wait 1\nshow Canvas/Main/EvolutionButton\n" + button + Taps(10) + "wait 3\nshow Pet/Skins\nclick Canvas/EvolutionBFD\nshow Canvas/RateUs\nshow Canvas/Main/Lower\nclick Pet\npause\nresume\nwait 1\nshow Pet",
+        Played run = Play.Run("wait 1\nshow Canvas/Main/EvolutionButton\n" + button + Taps(10) + "wait 3\nshow Pet/Skins\nclick Canvas/EvolutionBFD\nshow Canvas/RateUs\nshow Canvas/Main/Lower\nshow Canvas/Main/Pearltle\nclick Pet\npause\nresume\nwait 1\nshow Pet",
             Stats(70, Save.Done(age).Set("EXPERIENCE_", exp)));
         if (age > 0) Assert.Contains("EvolutionButton image=EvolutionButton [button]\nCanvas/Main/EvolutionButton/Particles\nCanvas/Main/EvolutionButton/Arrow", run.After("show Canvas/Main/EvolutionButton"));
         Assert.Contains("sound: evoStepTap10", run.Output);
         Assert.Contains("Pet/Skins/" + next + "/Head sprite=" + next + "Head", run.After("show Pet/Skins"));
         Assert.Contains("(Canvas/RateUs is not active)", run.After("show Canvas/RateUs"));
         Assert.Contains("LoveButton image=LoveButton [button]", run.After("show Canvas/Main/Lower"));
+        Assert.Contains("Pearltle image=Pearltle [button]", run.After("show Canvas/Main/Pearltle"));
         Assert.Contains("sound: axolote2", run.After("click Pet"));
         Assert.Contains("Sad=True", run.After("show Pet"));
         Assert.Equal(age + 1, run.Int("AXOLOTLAGE_"));

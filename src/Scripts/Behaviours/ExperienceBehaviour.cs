@@ -298,6 +298,7 @@ public class ExperienceBehaviour : MonoBehaviour {
 
         canAdd = true;
         isEvolving = false;
+        CanvasManager.instance.pearltle.SetActive(PlayerPrefs.HasKey(TutorialManager.firstTutorialKey));
         PetInput.TapInput -= TapEvolve;
         CanvasManager.instance.EnableActivitiesUI(true);
 

@@ -42,7 +42,7 @@ public static class ColorDataController
 
     public static bool IsColorUnlocked(eAxolType type)
     {
-        return PlayerPrefs.HasKey(unlockedKey + type.ToString());
+        return PlayerPrefs.HasKey(unlockedKey + type.ToString()) || PlayerPrefs.HasKey(unlockedAdultKey + type.ToString());
     }
 
     public static void UnlockColor(eAxolType type)
