@@ -27,7 +27,6 @@ public static partial class MainScene
         var cove = Add<WorldItemsManager>("TreasureCove");
         cove.worldID = 0;
         cove.goBackUI = Off("Canvas/CoveUI/Back");
-        Btn("Canvas/CoveUI/Back", cove.OnExit, () => cove.goBackUI.SetActive(false));
         cove.tanksAbeEdit = Go("Aquarium/Decor");
         cove.toHide = new[] { Go("Canvas/Main"), Go("Canvas/Money"), Go("Aquarium/Plants"), Go("Canvas/Activities") };
         cove.treasureCovePos = Go("TreasureCove/Floor", 0, -3).transform;
@@ -36,6 +35,7 @@ public static partial class MainScene
         description.descriptionBox = Off("Canvas/CoveUI/Description");
         description.description = Txt("Canvas/CoveUI/Description/Text");
         Btn("Canvas/CoveUI/Description", () => description.descriptionBox.SetActive(false));
+        Btn("Canvas/CoveUI/Back", cove.OnExit, () => cove.goBackUI.SetActive(false), () => description.descriptionBox.SetActive(false));
         cove.items = Many(ItemController.ItemLimits[0], i =>
         {
             Spr("TreasureCove/Item" + i, "Item_" + i).transform.localPosition = new Vector3(-12 + 24f * i / ItemController.ItemLimits[0], -4 + i % 3, 0);

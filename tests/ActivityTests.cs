@@ -104,7 +104,7 @@ public class ActivityTests
         Assert.Contains("Text text=\"Keeps my eyes moist.\"", run.After("show Canvas/CoveUI/Description"));
         Assert.Contains("(TreasureCove is not active)", cove[1]);
         Assert.Contains("LoveButton image=LoveButton [button]", run.After("show Canvas/Main/Lower"));
-        Assert.DoesNotContain("Back", run.After("show Canvas/CoveUI"));
+        Assert.Equal("> show Canvas/CoveUI\nCanvas/CoveUI", run.After("show Canvas/CoveUI").TrimEnd());
     }
 
     [Theory]

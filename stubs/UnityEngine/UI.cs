@@ -142,7 +142,8 @@ namespace UnityEngine.UI
     public class Image : MaskableGraphic
     {
         public Sprite sprite;
-        public float fillAmount = 1;
+        float fill = 1;
+        public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
     }
     public class RawImage : MaskableGraphic
     {
