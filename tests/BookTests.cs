@@ -159,13 +159,13 @@ public class BookTests
     {
         Played run = Play.Run("click Canvas/Main/Upper/EvoBar/ColorButton\nshow Canvas/ColorWindow\nclick Canvas/ColorWindow/Slots/Slot0\nwait 2\nshow Canvas/Main/Upper/EvoBar/Face\n"
             + "show Canvas/ColorWindow/Slots\nclick Canvas/Main/Upper/EvoBar/ColorButton\nclick Canvas/ColorWindow/Slots/Slot0\nclick Canvas/ColorWindow/Slots/Slot1\nwait 2\n" + Shop,
-            Save.Done(coins: 150).Set("COLOR_UNLOCKED_ADULT_Blue_Draco", 1).Set("COLOR_UNLOCKED_Teal_Gem", 1));
+            Save.Done(coins: 150).Set("COLOR_UNLOCKED_Pink_Simple", 1).Set("COLOR_UNLOCKED_ADULT_Blue_Draco", 1).Set("COLOR_UNLOCKED_Teal_Gem", 1).Set("COLOR_UNLOCKED_Red_Simple", 1));
         string window = run.After("show Canvas/ColorWindow");
         Assert.Contains("Brush image=Blue_Draco_emoji", window);
         Assert.Contains("Brush image=Teal_Gem_emoji", window);
-        Assert.DoesNotContain("Slot2", window);
+        Assert.Contains("Brush image=Red_Simple_emoji", window);
         var colour = (eAxolType)run.Int("AXOLOTLTYPE_ID_");
-        Assert.Contains(colour, new[] { eAxolType.Blue_Draco, eAxolType.Teal_Gem });
+        Assert.Contains(colour, new[] { eAxolType.Blue_Draco, eAxolType.Teal_Gem, eAxolType.Red_Simple });
         Assert.Contains("Face image=" + colour + "_emoji", run.After("show Canvas/Main/Upper/EvoBar/Face"));
         Assert.Equal(50, run.Int("MONEY_AMMOUNT_"));
         Assert.Contains("(Canvas/ColorWindow/Slots is not active)", run.After("show Canvas/ColorWindow/Slots"));
