@@ -257,15 +257,17 @@ public class ActivityTests
     [Fact]
     public void PartyCostsItsPriceDancesGivesSevenStickersAndTakesHalfTheStats()
     {
-        Played run = Play.Run("click Canvas/Activities/Party/Button\nshow Canvas/Main\nshow Pet\nwait 7.5\nshow Pet\nshow Canvas/Activities/Party\nwait 10",
-            Save.Done(paths: 3, coins: 150).Full());
+        // stickers tapped during the dance go back to the pool while they fly: with this seed the next coin stickers reuse them
+        string taps = string.Concat(Enumerable.Repeat("\nclick StickerParticle(Clone)", 6));
+        Played run = Live(Save.Done(paths: 3, coins: 150).Full(), (Action)(() => UnityEngine.Random.InitState(10)),
+            "click Canvas/Activities/Party/Button\nshow Canvas/Main\nshow Pet\nwait 4.8" + taps + "\nwait 2.5\nshow Pet\nshow Canvas/Activities/Party\nwait 10");
         Assert.Contains("sound: partyMusic", run.After("click Canvas/Activities/Party/Button"));
         Assert.Contains("(Canvas/Main is not active)", run.After("show Canvas/Main"));
         string[] pet = run.All("show Pet");
         Assert.Contains("Dance=True", pet[0]);
         Assert.Contains("Dance=False", pet[1]);
         Assert.Contains("Party/Button image=Button [button]", run.After("show Canvas/Activities/Party"));
-        Assert.Equal(50, run.Int("MONEY_AMMOUNT_"));
+        Assert.Equal(50 + 3, run.Int("MONEY_AMMOUNT_")); // three of the tapped stickers are coins
         Assert.Equal(7, run.Float("EXPERIENCE_"));
         foreach (string stat in new[] { "LOVE", "FOOD", "CLEAN" }) Assert.Equal(50, run.Float("AXOLOTLSTAT_" + stat), 0);
     }

@@ -26,16 +26,18 @@ public class AxolotlSkinPrefs
 
     public static List<int> GetCollectionPattern()
     {
+        patternId = new List<int>();
         for (int i = 0; i < Skinner.instance.adultPattern.Length; i++)
         {
             if (!PlayerPrefs.HasKey(unlockedPatternName + i))
             {
                 patternId.Add(i);
-
-                return patternId;
             }
 
         }
+
+        if (patternId.Count > 0)
+            return patternId;
 
         return null;
     }

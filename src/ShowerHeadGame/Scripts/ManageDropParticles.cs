@@ -28,6 +28,7 @@ public class ManageDropParticles : MonoBehaviour
         StickerTimer();
         if (Input.GetMouseButtonDown(0))
         {
+            StopAllCoroutines();
             startLoop.clip = startLoopClip;
             ps.Play();
             startLoop.Play();
@@ -43,6 +44,7 @@ public class ManageDropParticles : MonoBehaviour
             StartDisableCoroutine();
             SpriteController.instance.ChangeAnimationTo("Wash", false);
             startLoop.clip = endLoopClip;
+            startLoop.Play();
             ps.Stop(); loop.Stop();
         }
     }

@@ -15,6 +15,11 @@ public class Timer : MonoBehaviour
         CheckStatus();
     }
 
+    void OnDestroy()
+    {
+        SongOfTime.OnResume -= SubstractLoveOnReturn;
+    }
+
 
     void CheckStatus()
     {

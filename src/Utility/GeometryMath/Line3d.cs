@@ -12,7 +12,7 @@ namespace Telbevex.GeometryMath
         public static Vector3 closestPointInLine(Vector3 point, Vector3 lineStart, Vector3 lineEnd)
         {
             Vector3 lineDirection = lineEnd - lineStart;
-            float closestPointLength = Vector3.Dot(point - lineStart, lineDirection);
+            float closestPointLength = Vector3.Dot(point - lineStart, lineDirection) / Vector3.Dot(lineDirection, lineDirection);
 
             return (lineStart + lineDirection * closestPointLength);
         }
@@ -20,7 +20,7 @@ namespace Telbevex.GeometryMath
         public static Vector3 closestPointInSegment(Vector3 point, Vector3 lineStart, Vector3 lineEnd)
         {
             Vector3 lineDirection = lineEnd - lineStart;
-            float closestPointLength = Mathf.Clamp01(Vector3.Dot(point - lineStart, lineDirection));
+            float closestPointLength = Mathf.Clamp01(Vector3.Dot(point - lineStart, lineDirection) / Vector3.Dot(lineDirection, lineDirection));
 
             return (lineStart + lineDirection * closestPointLength);
         }

@@ -58,11 +58,13 @@ public class HabitatObject : MonoBehaviour {
 		if (LevelID >= LevelPairs.Length)
 			return;
 
-		for (int i = 0; i < LevelPairs[LevelID].pairs.Length; i++) {
-			if (i == LevelID) {
-				LevelPairs[LevelID].EnableLevelObjects(i);
-			}else {
-				LevelPairs[LevelID].DisableLevelObjects (i);
+		for (int j = 0; j < LevelPairs.Length; j++) {
+			for (int i = 0; i < LevelPairs[j].pairs.Length; i++) {
+				if (j == LevelID) {
+					LevelPairs[j].EnableLevelObjects(i);
+				}else {
+					LevelPairs[j].DisableLevelObjects (i);
+				}
 			}
 		}
 		level = LevelID;

@@ -270,7 +270,7 @@ public class FirstTutorial : MonoBehaviour {
     void EndTutorial () {
 
 		CameraDrag.instance.enabled = true;
-		PetBehaviour.instance.enabled = false;
+		PetBehaviour.instance.enabled = true;
         Inventory.AddCoins(100);
         PlayerPrefs.SetString(TutorialManager.firstTutorialKey,"DONE");
 		PlayerPrefs.SetInt ("ShowIOSPrompt", 1);

@@ -33,6 +33,10 @@ public class StickerParticle : MonoBehaviour
         ExperienceBehaviour.OnAvatarMode += OnAxolotlEvolution;
     }
 
+    private void OnDestroy() {
+        ExperienceBehaviour.OnAvatarMode -= OnAxolotlEvolution;
+    }
+
     private void OnAxolotlEvolution() {
         if (gameObject.activeInHierarchy) {
             StopAllCoroutines();
@@ -63,6 +67,7 @@ public class StickerParticle : MonoBehaviour
 
     public void Spawn(eSticker type, Vector3 targetPosition, Vector3 originPosition,  Vector3 NewScale, Sprite sprite, float ispeed, bool AutoTap = false, System.Action OnTap = null) {
         this.Spawn(type, targetPosition, originPosition, sprite, ispeed, AutoTap, OnTap);
+        tween.OriginalScale = NewScale;
     }
 
 

@@ -117,7 +117,7 @@ public class HungerTimer : MonoBehaviour
 
         value *= (totalTimeWithoutCoolDown / 100);
 
-        if (totalSeconds - value <= cooldownseconds)
+        if (totalSeconds - value <= 0)
         {
             DateEvents.UpdateDatePair(timerString, UnbiasedTime.Instance.Now());
         }

@@ -96,7 +96,7 @@ public class LoveTimer : MonoBehaviour {
 
         int totalSeconds = Mathf.Clamp((int)(UnbiasedTime.Instance.Now() - DateEvents.GetDate(timerString)).TotalSeconds - cooldownseconds,0,totalTimeWithoutCoolDown);
 
-        if (totalSeconds-value<=cooldownseconds)
+        if (totalSeconds-value<=0)
         {
             DateEvents.UpdateDatePair(timerString, UnbiasedTime.Instance.Now());
         }
@@ -125,6 +125,7 @@ public class LoveTimer : MonoBehaviour {
 
     public void SubtractValuePerPercentage(int value = 50)
     {
+        value = Mathf.RoundToInt(LoveBehaviour.loveValue) - value;
         if (value >= 100)
         {
             DateEvents.UpdateDatePair(timerString, UnbiasedTime.Instance.Now());

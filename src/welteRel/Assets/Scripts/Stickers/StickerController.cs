@@ -119,7 +119,10 @@ public class StickerController : MonoBehaviour
         } else if (sticker.type == eSticker.Map) {
             ParticleManager.instance.SpawnParticle(sticker.transform.position, sticker.mRenderer.sprite,ParticleManager.instance.ParticleTargets[4], () => { MapRedeem(); });
         } else {
-            ParticleManager.instance.SpawnParticle(sticker.transform.position, sticker.mRenderer.sprite, stickerTarget, () => { StickerTaped(sticker.type); if (sticker.ActionTapped != null) { sticker.ActionTapped(); } });
+            // the sticker goes back to the queue and may be spawned again before the particle lands
+            eSticker type = sticker.type;
+            System.Action actionTapped = sticker.ActionTapped;
+            ParticleManager.instance.SpawnParticle(sticker.transform.position, sticker.mRenderer.sprite, stickerTarget, () => { StickerTaped(type); if (actionTapped != null) { actionTapped(); } });
         }
 
         sticker.Disable();
