@@ -116,7 +116,7 @@ public static class Program
             if (c is Behaviour b && !b.enabled) continue;
             switch (c)
             {
-                case TextMeshProUGUI t: s.Append(" text=\"" + t.text + "\""); break;
+                case TextMeshProUGUI t: s.Append(" text=\"" + t.text + "\"" + (t.font != null ? " font=" + t.font.name : "")); break;
                 case Image i:
                     s.Append(" image=" + (i.sprite != null ? i.sprite.name : "none"));
                     if (i.fillAmount != 1) s.Append(" fill=" + i.fillAmount.ToString("0.###", CultureInfo.InvariantCulture));

@@ -18,13 +18,14 @@ public class BookTests
     public void BookShowsItsIndexAxologAndItemsLogWithTheSelectedItemsDescription()
     {
         Played run = Play.Run(Book + "show Canvas/Book\nclick Canvas/Book/Index/Axolog\nshow Canvas/Book/Header\nclick Canvas/Book/Axolog/Index/Items\n"
-            + "click Canvas/Book/Axolog/Page/Slot1\nshow Canvas/Book/Axolog/Page/Description\nclick Canvas/Book/Back\nclick Canvas/Book/Index/Items\n"
+            + "click Canvas/Book/Axolog/Page/Slot1\nshow Canvas/Book/Axolog/Page/Description\nclick Canvas/Book/Axolog/Page/Previous\nshow Canvas/Book/Axolog/Page\nclick Canvas/Book/Back\nclick Canvas/Book/Index/Items\n"
             + "click Canvas/Book/ItemsLog/Next\nclick Canvas/Book/ItemsLog/Page/Slot4\nshow Canvas/Book/ItemsLog\nclick Canvas/Book/Close\nshow Canvas/Main/Upper",
             Save.Done().Set("ITEM_0_1", 1).Set("ITEM_0_13", 1));
         Assert.Contains("Canvas/Book/Header text=\"Index\"", run.After("show Canvas/Book"));
         Assert.Contains("Canvas/Book/Index/Shop/Label text=\"Shop\"", run.After("show Canvas/Book"));
         Assert.Contains("text=\"Axolog\"", run.After("show Canvas/Book/Header"));
         Assert.Contains("text=\"Humans use these to straighten their hair out.\"", run.After("show Canvas/Book/Axolog/Page/Description"));
+        Assert.Contains("Page/Slot5 image=Item_59", run.After("show Canvas/Book/Axolog/Page"));
         string log = run.After("show Canvas/Book/ItemsLog");
         Assert.Contains("Selected image=Item_13", log);
         Assert.Contains("Description text=\"Keeps my eyes moist.\"", log);
@@ -201,11 +202,11 @@ public class BookTests
     public void LanguageButtonChangesLabelsHeaderAndDescriptionsAndSettingsShowItsName()
     {
         Played run = Play.Run(Book + "click Canvas/Book/Index/Settings\nclick Canvas/Book/Settings/Languages/German\nclick Canvas/Book/Settings/Languages/French\n"
-            + "click Canvas/Book/Settings/Languages/Spanish\nshow Canvas/Book/Settings\nclick Canvas/Book/Back\n"
+            + "click Canvas/Book/Settings/Languages/Russian\nclick Canvas/Book/Settings/Languages/Spanish\nshow Canvas/Book/Settings\nclick Canvas/Book/Back\n"
             + "show Canvas/Book\nclick Canvas/Book/Index/Items\nclick Canvas/Book/ItemsLog/Page/Slot1\nshow Canvas/Book/ItemsLog/Description", Save.Done().Set("ITEM_0_1", 1));
         string settings = run.After("show Canvas/Book/Settings");
         Assert.Contains("Language text=\"Español\"", settings);
-        Assert.Contains("Title text=\"Ajustes\"", settings);
+        Assert.Contains("Title text=\"Ajustes\" font=Relay-Bold SDF", settings);
         Assert.Contains("Languages/Spanish image=FlagSpanish [button]", settings);
         Assert.Contains("Languages/English image=FlagEnglish color=RGBA(0.500, 0.500, 0.500, 1.000)", settings);
         Assert.Contains("Header text=\"Índice\"", run.After("show Canvas/Book"));

@@ -56,12 +56,13 @@ public class CareTests
     {
         const string paid = "drag Canvas/FoodMenu/Slot1/Food Pet\n";
         Played run = Play.Run("click Canvas/Main/Lower/FoodButton\nshow Canvas/FoodMenu\ndrag Canvas/FoodMenu/Slot0/Food Pet\nshow Canvas/Main/Lower/FoodBar\nshow Pet\n"
-            + paid + paid + "drag Canvas/FoodMenu/Slot0/Food Pet\nclick Canvas/Main/Lower/FoodButton\nclick Canvas/Main/Lower/FoodButton\nwait 8",
+            + "drag Canvas/FoodMenu/Slot1/Food 540 1800\n" + paid + paid + "drag Canvas/FoodMenu/Slot0/Food Pet\nclick Canvas/Main/Lower/FoodButton\nclick Canvas/Main/Lower/FoodButton\nwait 8",
             Stats(30, Save.Done(coins: 5).Set("SlotFood_1", 3).Set("EXPERIENCE_", 60f)));
         Assert.Contains("Slot1/Food/Price text=\"5\"", run.After("show Canvas/FoodMenu"));
         Assert.Contains("sound: munch", run.After("drag Canvas/FoodMenu/Slot0/Food Pet"));
         Assert.Contains("fill=0.72", run.After("show Canvas/Main/Lower/FoodBar"));
         Assert.Contains("Eat", run.After("show Pet"));
+        Assert.Contains("sound: munch", run.All(paid.Trim())[0]);
         Assert.Contains("DONT HAVE MONEY", run.After(paid.Trim()));
         Assert.DoesNotContain("munch", run.After(paid.Trim()));
         Assert.Contains("sound: no", run.After("click Canvas/Main/Lower/FoodButton"));
@@ -209,10 +210,15 @@ public class CareTests
         var date = new DateTime(2024, 5, 6, 7, 8, 9);
         DateEvents.UpdateDatePair("A", date);
         DateEvents.UpdateDatePair("B", DateTime.MinValue);
+        CultureInfo device = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("en-US");
         DateEvents.UpdateDatePair("A", date.AddHours(1));
         Assert.Equal(new[] { "A", "B", "" }, new[] { 0, 1, 2 }.Select(i => PlayerPrefs.GetString("SavedTime_Key_" + i)));
         DateEvents.DataLoaded = false;
-        Assert.Equal(date.AddHours(1), DateEvents.GetDate("A"));
+        // the device's culture changed since the date was saved
+        CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+        try { Assert.Equal(date.AddHours(1), DateEvents.GetDate("A")); }
+        finally { CultureInfo.CurrentCulture = device; }
         Assert.Equal(DateTime.MinValue, DateEvents.GetDate("B"));
         Assert.Equal(DateTime.MinValue, DateEvents.GetDate("C"));
     }

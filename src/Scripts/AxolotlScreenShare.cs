@@ -105,6 +105,7 @@ public class AxolScreenShare : MonoBehaviour
     void Awake()          {             instance = this;          }
     public void TakeRectScreenshot(bool hasReward)
     {
+        AxolScreenShare.hasReward = hasReward;
         for (int i = 0; i < goToHide.Length; i++)
         {
             if (goToHide[i] != null)

@@ -54,6 +54,10 @@ public class LoadEndGame : MonoBehaviour
                 backlight.SetActive(false);
                 break;
             case 3:
+            case 4:
+            case 5:
+            case 6:
+            case 7:
                 AbleMold(true);
                 dirtWater.SetActive(false);
                 algae.SetActive(true);

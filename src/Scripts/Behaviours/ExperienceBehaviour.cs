@@ -125,6 +125,8 @@ public class ExperienceBehaviour : MonoBehaviour {
     private void OnDestroy() {
         AxolotlEvolution.ExpChange -= CheckEvolution;
         StickerController.OnStickerTap -= UpdateEvoColor;
+        PetInput.TapInput -= TapEvolve;
+        PetInput.TapInput -= TapEvolveBaby;
     }
 
     public void CheckAxolotlExperience() {

@@ -11,6 +11,7 @@ public class PopUpChest : MonoBehaviour
     public void OnEnable()
     {
         OpenButton.gameObject.SetActive(false);
+        TriggerButton.gameObject.SetActive(false);
         for (int i = 0; i < slots.Length; i++)
         {
             if (slots[i].state == eChestSlotState.Ready)

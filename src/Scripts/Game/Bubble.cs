@@ -30,6 +30,11 @@ public class Bubble : MonoBehaviour, IPointerDownHandler
         Debug.Log(bubblesList.Count);
     }
 
+    private void OnDestroy()
+    {
+        bubblesList.Remove(this);
+    }
+
     private void OnEnable()
     {
         InputManager.InitializeCorners();

@@ -153,7 +153,7 @@ public class MemoryDanceGame : MonoBehaviour
 
     void CheckInputDirection(eSwipeDirection value)
     {
-        if (round < 6)
+        if (round < currentRound.Count)
         {
             StopCoroutine(StartDanceArrows());
             arrowImages[round].gameObject.SetActive(true);
@@ -188,7 +188,7 @@ public class MemoryDanceGame : MonoBehaviour
             }
 
             round++;
-            if (round >= 5)
+            if (round >= currentRound.Count)
             {
                 inpManagerRef.fourDirections -= CheckInputDirection;
                 StartGame();
@@ -240,7 +240,8 @@ public class MemoryDanceGame : MonoBehaviour
 
     void EndGame()
     {
-        CanvasManager.instance.DissapearAdPopup(Vector3.one);
+        if (adReset)
+            CanvasManager.instance.DissapearAdPopup(Vector3.one);
         CanvasManager.instance.bookButton.SetActive(true);
         CanvasManager.instance.LowerButtons.SetActive(true);
         adReset = false;

@@ -91,7 +91,7 @@ public class NotificationController : MonoBehaviour
 
         #region AttentionNotification
 
-        CreateNotification(DateTime.Now.AddHours(UnityEngine.Random.Range(1, 2)), $"{LanguageWizard.GetGameText(attentionID[UnityEngine.Random.Range(0, attentionID.Length)])}", 2);
+        CreateNotification(DateTime.Now.AddHours(UnityEngine.Random.Range(1f, 2f)), $"{LanguageWizard.GetGameText(attentionID[UnityEngine.Random.Range(0, attentionID.Length)])}", 2);
 
         #endregion
 

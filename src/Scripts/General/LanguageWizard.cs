@@ -230,6 +230,7 @@ public static class LanguageWizard
         else
         {
             Resources.UnloadAsset(_CurrentFont);
+            _CurrentFont = null;
             if (_MaterialPack != null)
             {
                 Resources.UnloadAsset(_MaterialPack);

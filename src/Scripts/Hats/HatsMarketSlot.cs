@@ -30,6 +30,8 @@ public class HatsMarketSlot : MonoBehaviour
     public void DisableHats()
     {
         hatRenderer.color = invisibleColor;
+        Lock.SetActive(false);
+        HatId = -99;
     }
 
     public void StartDrag()

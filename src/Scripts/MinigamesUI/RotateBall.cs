@@ -14,6 +14,6 @@ public class RotateBall : MonoBehaviour
     void Update()
     {
         if (ballMinigame.activeInHierarchy)
-            transform.Rotate(0,0, transform.rotation.z + speed);
+            transform.Rotate(0,0, speed);
     }
 }

@@ -8,6 +8,7 @@ public class Hazard : MonoBehaviour
     public HazardsSpawner spawner;
 
     private float timeOffset;
+    private int spawns;
 
     public float minLife = 10f, maxLife = 15;
     // Start is called before the first frame update
@@ -25,9 +26,11 @@ public class Hazard : MonoBehaviour
 
     public IEnumerator AliveTimer()
     {
+        int spawn = ++spawns;
         yield return new WaitForSeconds(Random.Range(minLife, maxLife));
 
-        RemoveHazard();
+        if (spawn == spawns)
+            RemoveHazard();
     }
 
     public void RemoveHazard()

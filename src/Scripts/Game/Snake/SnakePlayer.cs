@@ -18,6 +18,7 @@ public class SnakePlayer : MonoBehaviour
     private float angleDelta;
 
     bool isHurt;
+    Coroutine hurt;
 
 
     void OnEnable()
@@ -91,7 +92,9 @@ public class SnakePlayer : MonoBehaviour
         else if (collision.gameObject.tag == "Hazard")
         {
             collision.gameObject.GetComponent<Hazard>().RemoveHazard();
-            StartCoroutine(HurtPlayer());
+            if (hurt != null)
+                StopCoroutine(hurt);
+            hurt = StartCoroutine(HurtPlayer());
         }
         else if (collision.gameObject.tag == "Coin")
         {

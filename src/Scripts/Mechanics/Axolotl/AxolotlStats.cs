@@ -46,9 +46,9 @@ public static class AxolotlStats
 
     public static void SetStatsAt(int value)
     {
-        LoveTimer.instance.SetValuePerPercentage(50);
-        HungerTimer.instance.SetValuePerPercentage(50);
-        CleanTimer.instance.SetValuePerPercentage(50);
+        LoveTimer.instance.SetValuePerPercentage(value);
+        HungerTimer.instance.SetValuePerPercentage(value);
+        CleanTimer.instance.SetValuePerPercentage(value);
     }
 
     public static void SubtractStatsValue(int value)

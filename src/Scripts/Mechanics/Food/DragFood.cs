@@ -34,7 +34,7 @@ public class DragFood : MonoBehaviour, IDragHandler, IEndDragHandler, IBeginDrag
         {
             canDrag = true;
         }
-        else//If its a pay food, you retry the coin so you can drag
+        else//If its a pay food, you need its coins so you can drag
         {
             if (CanPurchaseRetry())
                 canDrag = true;
@@ -71,10 +71,9 @@ public class DragFood : MonoBehaviour, IDragHandler, IEndDragHandler, IBeginDrag
     }
 
     bool CanPurchaseRetry()
-    {//If you have the necessary coins, you are able to retry that coing for food
+    {//If you have the necessary coins, you are able to drag that food; they are spent when the axolotl eats it
         if (Inventory.CanUseCoins(price))
         {
-            Inventory.PurchaseWithCoins(price);
             return true;
         }
         else
@@ -99,6 +98,9 @@ public class DragFood : MonoBehaviour, IDragHandler, IEndDragHandler, IBeginDrag
 
             if (HungerBehaviour.hungerValue < 100)
             {
+                if (!isFree)
+                    Inventory.PurchaseWithCoins(price);
+
                 if(!PlayerPrefs.HasKey(TutorialManager.firstTutorialKey))
                 {
                     particleQuantity = 0.2f;

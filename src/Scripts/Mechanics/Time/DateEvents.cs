@@ -11,13 +11,17 @@ public static class DateEvents{
 
     public static string DateToString(DateTime iDate)
     {
-        string str = iDate.ToString();
+        string str = iDate.ToString("o", CultureInfo.InvariantCulture);
 
         return str;
     }
 
     public static DateTime StringToDate(string iDate)
     {
+        DateTime date;
+        if (DateTime.TryParseExact(iDate, "o", CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out date))
+            return date;
+        //A date saved before in the device's culture
         return DateTime.Parse(iDate, CultureInfo.CurrentCulture, DateTimeStyles.AssumeLocal);
     }
 

@@ -100,7 +100,7 @@ public class CleanTimer : MonoBehaviour {
 
         value *= totalTimeWithoutCoolDown / 100;
 
-        if(seconds - value <= cooldownseconds)
+        if(seconds - value <= 0)
         {
             DateEvents.UpdateDatePair("CleanTimerStart", UnbiasedTime.Instance.Now());
         }

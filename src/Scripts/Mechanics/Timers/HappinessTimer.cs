@@ -17,6 +17,11 @@ public class HappinessTimer : MonoBehaviour
         CheckStatus();
     }
 
+    void OnDestroy()
+    {
+        SongOfTime.OnResume -= SubstractHappyOnReturn;
+    }
+
     void CheckStatus()
     {
         StartHappyLoop();

@@ -7,7 +7,7 @@ public class AxologPage : MonoBehaviour
 
 	public int PageLimit{
 		get{
-			return Mathf.FloorToInt(Skinner.instance.axolotls.Length);
+			return Mathf.CeilToInt((float)ItemController.ItemLimits[DisplayRoom] / slots.Length) - 1;
 		}
 	}
     public ItemSlot[] _slots;
