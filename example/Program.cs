@@ -65,7 +65,8 @@ public static class Program
                 PlayerHost.KeyUp(k);
                 break;
             case "wait":
-                PlayerHost.Run(float.Parse(rest, CultureInfo.InvariantCulture));
+                if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) { Console.WriteLine("(wait SECONDS, not " + rest + ")"); return; }
+                PlayerHost.Run(seconds);
                 return;
             case "pause": PlayerHost.Pause(true); return;
             case "resume": PlayerHost.Pause(false); break;

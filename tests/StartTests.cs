@@ -19,7 +19,7 @@ public class StartTests
     public void ReturningLaunchComputesStatsFromTheSavedDatesAndSavesOnQuit()
     {
         Save save = Save.Done().Date("LoveTimerStart", DateTime.Now.AddMinutes(-30));
-        Played run = Play.Run("wait 1\nshow Canvas/Tutorial\nshow Pet\npause\nresume", save);
+        Played run = Play.Run("wait 1\nwait soon\nshow Canvas/Tutorial\nshow Pet\npause\nresume", save);
         Assert.Equal(100 - 1500 / 3300f * 100, run.Float("AXOLOTLSTAT_LOVE"), 1);
         Assert.Equal((0f, 0f), (run.Float("AXOLOTLSTAT_FOOD"), run.Float("AXOLOTLSTAT_CLEAN")));
         string pet = run.After("show Pet");
