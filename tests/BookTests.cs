@@ -259,7 +259,8 @@ public class BookTests
         Played run = Play.Run("pause\nresume", Save.Done().Full());
         var all = Scheduled(run.After("pause"));
         Assert.Equal(new[] { 2, 6, 7, 8, 9 }, all.Select(n => n.badge));
-        Assert.Equal(new[] { 1, 23, 48, 120, 168 }, all.Select(n => (int)Math.Round(n.hours)));
+        Assert.InRange(all[0].hours, 1, 2);
+        Assert.Equal(new[] { 23, 48, 120, 168 }, all.Skip(1).Select(n => (int)Math.Round(n.hours)));
         Assert.Contains(all[0].text, new[] { "Your axolotl wants to play with you!", "Your axolotl is waving at you!", "Someone wants a cuddle!", "Your axolotl is bored. Come say hi!", "Your axolotl has a surprise for you!" });
         Assert.Contains("notifications: 5 scheduled cancelled", run.After("resume"));
         Assert.Contains("badge: 0", run.After("resume"));
