@@ -119,7 +119,7 @@ public class ExperienceBehaviour : MonoBehaviour {
         PetInput.TapInput -= TapEvolve;
         CheckAxolotlExperience();
         UpdateCurrentSticker();
-        UpdateEvoColor(StickerController.instance.GetStickerByColor((eAxolType)AxolotlEvolution.GetAxolotlIdentifier()));
+        UpdateEvoColor(StickerController.instance.GetStickerByColor(AxolotlEvolution.GetAxolotlIdentifier()));
     }
 
     private void OnDestroy() {
@@ -152,7 +152,7 @@ public class ExperienceBehaviour : MonoBehaviour {
             }
 
             // Hay la exp suficiente
-            if ((int) currentAge != 0 && experienceValue >= experienceNedded[(int)currentAge]) {
+            if (currentAge != eAxolotlAge.EGG && experienceValue >= experienceNedded[(int)currentAge]) {
                 isExperienceComplete = true;
                 evolutionButton.interactable = true;
                 evolutionButtonParticles.SetActive(true);
@@ -322,7 +322,7 @@ public class ExperienceBehaviour : MonoBehaviour {
         evoBarSlider.value = 0;
         float a;
         float b;
-        if ((int)currentAge == 0) {
+        if (currentAge == eAxolotlAge.EGG) {
             a = experienceValue * 100;
             b = experienceNedded[(int)currentAge];
         }
@@ -408,9 +408,9 @@ public class ExperienceBehaviour : MonoBehaviour {
         HatsDataManager.RemoveCurrentHat(0);
 
         if (PlayerPrefs.HasKey("ForcedNewRace")) {
-            int tmp = PlayerPrefs.GetInt("ForcedNewRace");
+            int forcedRace = PlayerPrefs.GetInt("ForcedNewRace");
             PlayerPrefs.DeleteKey("ForcedNewRace");
-            AxolotlEvolution.ForceNewRace((eRaces)tmp);
+            AxolotlEvolution.ForceNewRace((eRaces)forcedRace);
         }
         else {
             AxolotlEvolution.SetRamdomAxolotlIdentifier();
@@ -445,7 +445,7 @@ public class ExperienceBehaviour : MonoBehaviour {
         axolotlPrefabs[(int)currAge].transform.parent.gameObject.SetActive(true);
         axolotlPrefabs[(int) currAge].SetActive (true);
 
-        if ((int)currAge == 0) {
+        if (currAge == eAxolotlAge.EGG) {
             Debug.Log(Skinner.instance.GetCurrentAxolotl());
 
 
@@ -470,10 +470,10 @@ public class ExperienceBehaviour : MonoBehaviour {
 
     private void TapEvolveBaby(UnityEngine.EventSystems.PointerEventData data) {
         if (ableToAnimEvo == false) {
-            var stepindex = 35 + timesTapped;
+            var stepindex = (int)eSoundClips.evoStepTap1 + timesTapped;
             
          
-            AudioManager.instance.PlaySound((eSoundClips) (35 + timesTapped));
+            AudioManager.instance.PlaySound((eSoundClips) ((int)eSoundClips.evoStepTap1 + timesTapped));
 
             MiniGameMenu.canOpen = false;
             evolutionButton.interactable = false;
@@ -505,11 +505,11 @@ public class ExperienceBehaviour : MonoBehaviour {
     private void TapEvolve (UnityEngine.EventSystems.PointerEventData data) {
 
 
-        var stepindex = 35 + timesTapped;
+        var stepindex = (int)eSoundClips.evoStepTap1 + timesTapped;
 
   
 
-        AudioManager.instance.PlaySound((eSoundClips)(35 + timesTapped));
+        AudioManager.instance.PlaySound((eSoundClips)((int)eSoundClips.evoStepTap1 + timesTapped));
 
 
         MiniGameMenu.canOpen = false;
@@ -578,7 +578,7 @@ public class ExperienceBehaviour : MonoBehaviour {
             CameraDrag.Locked = true;
 
             if(currentAge == eAxolotlAge.CHILD) {
-                ColorDataController.UnlockAdultColor((eAxolType)AxolotlEvolution.GetAxolotlIdentifier());
+                ColorDataController.UnlockAdultColor(AxolotlEvolution.GetAxolotlIdentifier());
             }
 
             BFD.SetActive(true);

@@ -32,13 +32,13 @@ public class FunBehaviour : MonoBehaviour {
     // Use this for initialization
 
     void Start () {
-        AxolotlStats.StatEvents[0] += DrawFill;
+        AxolotlStats.StatEvents[(int)eAxolotlStat.LOVE] += DrawFill;
         DrawFill(funValue);
 
     }
 
     void OnDestroy () {
-        AxolotlStats.StatEvents[0] -= DrawFill;
+        AxolotlStats.StatEvents[(int)eAxolotlStat.LOVE] -= DrawFill;
 
     }
 

@@ -66,7 +66,7 @@ public class HungerBehaviour : MonoBehaviour {
 
         if (hungerValue >= 100) {
             SpriteController.instance.ChangeAnimationTo("No");
-            AudioManager.instance.PlaySound((eSoundClips)Random.Range(48, 50));
+            AudioManager.instance.PlaySound((eSoundClips)Random.Range((int)eSoundClips.no1, (int)eSoundClips.no2 + 1));
         }
 
     }

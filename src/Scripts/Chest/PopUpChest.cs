@@ -86,6 +86,6 @@ public class PopUpChest : MonoBehaviour
 
     public void Disable()
     {
-        base.gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
 }

@@ -105,7 +105,7 @@ public class MemoryDanceGame : MonoBehaviour
         }
 
         textAnimator.SetTrigger("Enter");
-        ExtensionMethods.UpdateText(swipeText, LanguageWizard.GetGameText(rowIds.Minigame_Remember), 0);
+        swipeText.UpdateText(LanguageWizard.GetGameText(rowIds.Minigame_Remember), 0);
         yield return new WaitForSeconds(1.55f);
         textAnimator.SetTrigger("Exit");
 
@@ -145,7 +145,7 @@ public class MemoryDanceGame : MonoBehaviour
         }
 
         textAnimator.SetTrigger("Enter");
-        ExtensionMethods.UpdateText(swipeText, LanguageWizard.GetGameText(rowIds.Minigame_Swipe), 0);
+        swipeText.UpdateText(LanguageWizard.GetGameText(rowIds.Minigame_Swipe), 0);
         yield return new WaitForSeconds(1);
         textAnimator.SetTrigger("Exit");
         inpManagerRef.fourDirections += CheckInputDirection;

@@ -75,15 +75,15 @@ public class NotificationController : MonoBehaviour
     void ScheduleNotifications()
     {
         #region LoveNotification
-        int loveTimePassed = LoveTimer.totalTimeWithCooldown - (int)(UnbiasedTime.Instance.Now() - DateEvents.GetDate(LoveTimer.timerString)).TotalSeconds;
+        int loveTimeLeft = LoveTimer.totalTimeWithCooldown - (int)(UnbiasedTime.Instance.Now() - DateEvents.GetDate(LoveTimer.timerString)).TotalSeconds;
 
-        int hungerTimePassed = HungerTimer.totalTimeWithCooldown - (int)(UnbiasedTime.Instance.Now() - DateEvents.GetDate(HungerTimer.timerString)).TotalSeconds;
+        int hungerTimeLeft = HungerTimer.totalTimeWithCooldown - (int)(UnbiasedTime.Instance.Now() - DateEvents.GetDate(HungerTimer.timerString)).TotalSeconds;
 
-        int cleanTimePassed = CleanTimer.totalTimeWithCooldown - (int)(UnbiasedTime.Instance.Now() - DateEvents.GetDate(CleanTimer.timerString)).TotalSeconds;
+        int cleanTimeLeft = CleanTimer.totalTimeWithCooldown - (int)(UnbiasedTime.Instance.Now() - DateEvents.GetDate(CleanTimer.timerString)).TotalSeconds;
 
-        int timePassed = Mathf.Min(loveTimePassed, Mathf.Min(hungerTimePassed, cleanTimePassed));
+        int timeLeft = Mathf.Min(loveTimeLeft, Mathf.Min(hungerTimeLeft, cleanTimeLeft));
 
-        if (timePassed <= 0)
+        if (timeLeft <= 0)
         {
             CreateNotification(DateTime.Now.AddSeconds(300), $"{LanguageWizard.GetGameText(forgotID)}", 1);
         }

@@ -78,7 +78,7 @@ public static class ColorDataController
     public static List<eAxolType> GetUniqueRandomColors(int count)
     {
         List<eAxolType> pool = UnlockedColors;
-        pool.Remove((eAxolType)AxolotlEvolution.GetAxolotlIdentifier());
+        pool.Remove(AxolotlEvolution.GetAxolotlIdentifier());
         List<eAxolType> picked = new List<eAxolType>();
         while (picked.Count < count && pool.Count > 0)
         {

@@ -27,9 +27,9 @@ public static class AxolotlEvolution
         return PlayerPrefs.GetInt(dataName);
     }
     //Increase the evolution level (skin) of the Axolotl
-    public static void SetAge(eAxolotlAge stat)
+    public static void SetAge(eAxolotlAge age)
     {
-        PlayerPrefs.SetInt(dataName, (int)stat);
+        PlayerPrefs.SetInt(dataName, (int)age);
     }
     //return the experience of the Axolotl
     public static float GetExp()
@@ -42,7 +42,7 @@ public static class AxolotlEvolution
     //Add experience to the axolotl
     public static void AddExp(float Quantity)
     {
-        AudioManager.instance.PlaySound((eSoundClips)UnityEngine.Random.Range(26,28));
+        AudioManager.instance.PlaySound((eSoundClips)UnityEngine.Random.Range((int)eSoundClips.expSpawn1, (int)eSoundClips.expSpawn2 + 1));
 
         if (ExperienceBehaviour.canAdd)
             SetExp(GetExp() + Quantity);
@@ -121,11 +121,11 @@ public static class AxolotlEvolution
             }
             else
             {
-                List<eAxolType> examplelist = ColorDataController.GetLockedAxolotls();
+                List<eAxolType> lockedAxolotls = ColorDataController.GetLockedAxolotls();
                 PlayerPrefs.DeleteKey("AXOLOCHI_LOCKED_REPEATED");
 
-                if (examplelist.Count != 0)
-                    randomColor = (int)examplelist[UnityEngine.Random.Range(0, examplelist.Count)];
+                if (lockedAxolotls.Count != 0)
+                    randomColor = (int)lockedAxolotls[UnityEngine.Random.Range(0, lockedAxolotls.Count)];
                 else
                 {
                     randomColor = (int)ColorDataController.GetRandomUnlockedOrderedId();
@@ -182,7 +182,7 @@ public static class AxolotlEvolution
         }
         else
         {
-            PlayerPrefs.SetInt(currentUnlockDataName, (int)-99);
+            PlayerPrefs.SetInt(currentUnlockDataName, -99);
         }
     }
     public static bool IsAxolotlUnlocked(eAxolType color)

@@ -46,10 +46,10 @@ public class SceneCrustaceans : MonoBehaviour, IPointerClickHandler {
         float X = Random.Range(1.6f, 5f);
         float Y = Random.Range(1.6f, 3f);
 
-        X = X * ((UnityEngine.Random.Range(0, 100) < 50) ? 1 : -1);
-        Y = Y * ((UnityEngine.Random.Range(0, 100) < 50) ? 1 : -1);
+        X = X * ((Random.Range(0, 100) < 50) ? 1 : -1);
+        Y = Y * ((Random.Range(0, 100) < 50) ? 1 : -1);
 
-        StickerController.instance.TrySpawnSticker(_coin, new UnityEngine.Vector3(transform.position.x + X, transform.position.y + Y, -5f),
+        StickerController.instance.TrySpawnSticker(_coin, new Vector3(transform.position.x + X, transform.position.y + Y, -5f),
                                                    transform.position,  StickerController.instance.GetSprite(_coin), false);
 
         if (--totalTaps <= 0) Die();

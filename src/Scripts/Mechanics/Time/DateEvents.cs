@@ -25,15 +25,15 @@ public static class DateEvents{
         return DateTime.Parse(iDate, CultureInfo.CurrentCulture, DateTimeStyles.AssumeLocal);
     }
 
-    public static void UpdateDatePair(string Key, DateTime dateString)
+    public static void UpdateDatePair(string Key, DateTime date)
     {
         if (dates == null)
             LoadDateData();
 
         if (!dates.ContainsKey(Key))
-            dates.Add(Key, dateString);
+            dates.Add(Key, date);
         else
-            dates[Key] = dateString;
+            dates[Key] = date;
 
         SaveDates();
     }
@@ -79,12 +79,12 @@ public static class DateEvents{
     //Load the data from PlayerPrefs to the dictionary Dates
     public static void LoadDateData()
     {
-        bool boolean = false;
+        bool done = false;
         int index = 0;
         dates = new Dictionary<string, DateTime>();
 
         //Read every key until an index has no saved key
-        while(!boolean)
+        while(!done)
         {
             if (PlayerPrefs.HasKey("SavedTime_Key_" + index))
             {

@@ -63,7 +63,7 @@ public class CleanTimer : MonoBehaviour {
             {
                 float seconds = Mathf.Clamp(totalSeconds - cooldownseconds, 0, totalTimeWithoutCoolDown);
 
-                CleanBehaviour.cleanValue = 100 - ((seconds / (float)totalTimeWithoutCoolDown) * 100);
+                CleanBehaviour.cleanValue = 100 - ((seconds / totalTimeWithoutCoolDown) * 100);
             }
             
 
