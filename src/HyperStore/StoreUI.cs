@@ -78,7 +78,7 @@ public class StoreUI : MonoBehaviour {
 		}
     }
 	void CallCoinReward(int value){
-		Vector3 target = lastCaller == null? Vector3.zero: (Vector3)lastCaller.transform.position;
+		Vector3 target = lastCaller == null? Vector3.zero: lastCaller.transform.position;
 		target = new Vector3(target.x, target.y, -5f);
 		if(value - 12 > 0){
 			ParticleManager.instance.SpawnBunch(13, target, ParticleManager.instance.ParticleSprites[4], eParticleTarget.coins, Color.white, 0.1f, 
@@ -95,7 +95,7 @@ public class StoreUI : MonoBehaviour {
 		}
 	}
 	void CallGemReward(int value){
-		Vector3 target = lastCaller == null? Vector3.zero: (Vector3)lastCaller.transform.position;
+		Vector3 target = lastCaller == null? Vector3.zero: lastCaller.transform.position;
 		if(value - 12 > 0){
 			ParticleManager.instance.SpawnBunch(13, target, ParticleManager.instance.ParticleSprites[5], eParticleTarget.coins, Color.white, 0.1f, 
 				() => {

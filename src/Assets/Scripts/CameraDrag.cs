@@ -43,7 +43,7 @@ public class CameraDrag : MonoBehaviour, IPointerDownHandler, IPointerUpHandler,
 	private float aspectRatio
 	{
 		get {
-			return (float)Screen.width / (float)Screen.height;
+			return (float)Screen.width / Screen.height;
 		}
 	}
 

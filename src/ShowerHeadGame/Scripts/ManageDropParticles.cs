@@ -36,8 +36,8 @@ public class ManageDropParticles : MonoBehaviour
         }
         else if (Input.GetMouseButton(0))
         {
-            Vector3 temp = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, PetBehaviour.instance.transform.position.y + offset, Camera.main.nearClipPlane + 4.7f));
-            transform.position = new Vector3(temp.x, PetBehaviour.instance.transform.position.y + offset, temp.z);
+            Vector3 pointerPosition = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, PetBehaviour.instance.transform.position.y + offset, Camera.main.nearClipPlane + 4.7f));
+            transform.position = new Vector3(pointerPosition.x, PetBehaviour.instance.transform.position.y + offset, pointerPosition.z);
         }
         else if (Input.GetMouseButtonUp(0))
         {

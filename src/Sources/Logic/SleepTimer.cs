@@ -29,12 +29,12 @@ public class SleepTimer : MonoBehaviour {
         if (sleepNum != null) {
 			StopCoroutine (sleepNum);
 		}
-        sleepNum = SetHungerTimer();
+        sleepNum = SetSleepTimer();
 		StartCoroutine (sleepNum);
 
     }
 
-    IEnumerator SetHungerTimer()
+    IEnumerator SetSleepTimer()
     {
         while (SleepBehaviour.sleepValue > 0f){
             SleepBehaviour.sleepValue -= 0.1f;
@@ -58,7 +58,7 @@ public class SleepTimer : MonoBehaviour {
 
         if (ts.TotalSeconds > 0f)
         {
-            SleepBehaviour.sleepValue -= AxolotlStats.statLoss[1];
+            SleepBehaviour.sleepValue -= AxolotlStats.statLoss[(int)eAxolotlStat.SLEEP];
             if (SleepBehaviour.sleepValue < 0f)
                 SleepBehaviour.sleepValue = 0f;
         }

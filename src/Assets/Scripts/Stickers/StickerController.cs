@@ -115,9 +115,9 @@ public class StickerController : MonoBehaviour
     private void OnParticleTapped(StickerParticle sticker)
     {
         if (sticker.type == eSticker.Coin) {
-            ParticleManager.instance.SpawnParticle(sticker.transform.position, sticker.mRenderer.sprite,ParticleManager.instance.ParticleTargets[3], () => { CurrencyRedeem(); });
+            ParticleManager.instance.SpawnParticle(sticker.transform.position, sticker.mRenderer.sprite,ParticleManager.instance.ParticleTargets[(int)eParticleTarget.coins], () => { CurrencyRedeem(); });
         } else if (sticker.type == eSticker.Map) {
-            ParticleManager.instance.SpawnParticle(sticker.transform.position, sticker.mRenderer.sprite,ParticleManager.instance.ParticleTargets[4], () => { MapRedeem(); });
+            ParticleManager.instance.SpawnParticle(sticker.transform.position, sticker.mRenderer.sprite,ParticleManager.instance.ParticleTargets[(int)eParticleTarget.explore], () => { MapRedeem(); });
         } else {
             // the sticker goes back to the queue and may be spawned again before the particle lands
             eSticker type = sticker.type;

@@ -74,6 +74,6 @@ public class ReleaseEvent : MonoBehaviour
         CameraDrag.Locked = false;
         CameraDrag.instance.followTarget = false;
         eggGacha.SetActive(true);
-        base.gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
 }

@@ -64,30 +64,29 @@ public class ParticleManager : MonoBehaviour
         spawnCallback();
       }
       yield return new WaitForSeconds(delay);
-      int num = i + 1;
-      i = num;
+      i++;
     }
   }
 
   public void SpawnExperience(float ExpValue)
   {
-    eSticker eSticker = eSticker.Experience;
-    float num = UnityEngine.Random.Range(1.6f, 5f);
-    float num2 = UnityEngine.Random.Range(1.6f, 3f);
-    num *= ((UnityEngine.Random.Range(0, 100) < 50) ? 1 : -1);
-    num2 *= ((UnityEngine.Random.Range(0, 100) < 50) ? 1 : -1);
-    StickerController.instance.TrySpawnSticker(eSticker, new Vector3((PetBehaviour.instance.transform.position.x + num), (PetBehaviour.instance.transform.position.y + num2), PetBehaviour.instance.transform.position.z), PetBehaviour.instance.transform.position, ParticleSprites[1], true, delegate
+    eSticker stickerType = eSticker.Experience;
+    float offsetX = UnityEngine.Random.Range(1.6f, 5f);
+    float offsetY = UnityEngine.Random.Range(1.6f, 3f);
+    offsetX *= ((UnityEngine.Random.Range(0, 100) < 50) ? 1 : -1);
+    offsetY *= ((UnityEngine.Random.Range(0, 100) < 50) ? 1 : -1);
+    StickerController.instance.TrySpawnSticker(stickerType, new Vector3((PetBehaviour.instance.transform.position.x + offsetX), (PetBehaviour.instance.transform.position.y + offsetY), PetBehaviour.instance.transform.position.z), PetBehaviour.instance.transform.position, ParticleSprites[1], true, delegate
     {
       AxolotlEvolution.AddExp(ExpValue);
     });
     if (UnityEngine.Random.Range(0, 100) > 70 && !TutorialManager.OnMainTutorial)
     {
-      int num3 = UnityEngine.Random.Range(0, 100);
-      if (num3 < 80)
+      int coinRoll = UnityEngine.Random.Range(0, 100);
+      if (coinRoll < 80)
       {
         Inventory.SpawnCoinSticker();
       }
-      else if (num3 < 95)
+      else if (coinRoll < 95)
       {
         Inventory.SpawnCoinSticker();
         Inventory.SpawnCoinSticker();
@@ -103,17 +102,17 @@ public class ParticleManager : MonoBehaviour
 
   public void SpawnExperiencePartyMode(float ExpValue)
   {
-    eSticker eSticker = eSticker.Experience;
-    float num = UnityEngine.Random.Range(1.6f, 5f);
-    float num2 = UnityEngine.Random.Range(1.6f, 3f);
-    num *= ((UnityEngine.Random.Range(0, 100) < 50) ? 1 : -1);
-    num2 *= ((UnityEngine.Random.Range(0, 100) < 50) ? 1 : -1);
-    StickerController.instance.TrySpawnSticker(eSticker, new Vector3((PetBehaviour.instance.transform.position.x + num), (PetBehaviour.instance.transform.position.y + num2), PetBehaviour.instance.transform.position.z), PetBehaviour.instance.transform.position, ParticleSprites[1], true, delegate
+    eSticker stickerType = eSticker.Experience;
+    float offsetX = UnityEngine.Random.Range(1.6f, 5f);
+    float offsetY = UnityEngine.Random.Range(1.6f, 3f);
+    offsetX *= ((UnityEngine.Random.Range(0, 100) < 50) ? 1 : -1);
+    offsetY *= ((UnityEngine.Random.Range(0, 100) < 50) ? 1 : -1);
+    StickerController.instance.TrySpawnSticker(stickerType, new Vector3((PetBehaviour.instance.transform.position.x + offsetX), (PetBehaviour.instance.transform.position.y + offsetY), PetBehaviour.instance.transform.position.z), PetBehaviour.instance.transform.position, ParticleSprites[1], true, delegate
     {
       AxolotlEvolution.AddExp(ExpValue);
     });
-    int num3 = UnityEngine.Random.Range(1, 4);
-    for (int i = 0; i < num3; i++)
+    int coinCount = UnityEngine.Random.Range(1, 4);
+    for (int i = 0; i < coinCount; i++)
     {
       Inventory.SpawnCoinSticker();
     }
@@ -126,7 +125,7 @@ public class ParticleManager : MonoBehaviour
 
   public void SpawnParticle(Vector3 origin, Sprite iSprite, eParticleTarget target, Action endCallBack = null)
   {
-    if (!base.transform.gameObject.activeSelf)
+    if (!gameObject.activeSelf)
     {
       return;
     }
@@ -148,7 +147,7 @@ public class ParticleManager : MonoBehaviour
 
   public void SpawnParticle(Vector3 origin, Sprite iSprite, eParticleTarget target, Color color, Action endCallBack = null)
   {
-    if (!base.transform.gameObject.activeSelf)
+    if (!gameObject.activeSelf)
     {
       return;
     }

@@ -6,7 +6,7 @@ public static class EggsGroupDataManager
 
     static string EggsGroupKey = "EggGroup_";
     public static int TotalGroups = 14;
-    static Sprite[] foodSprites = new Sprite[TotalGroups];
+    static Sprite[] eggGroupSprites = new Sprite[TotalGroups];
 
     public static List<int> LockedEggGroups
     {
@@ -43,11 +43,11 @@ public static class EggsGroupDataManager
 
     public static Sprite GetSprite(eRaces id)
     {
-        if (foodSprites[(int)id] == null)
+        if (eggGroupSprites[(int)id] == null)
         {
-            foodSprites[(int)id] = Resources.Load<Sprite>("EggGroups/EggGroup_" + id.ToString());
+            eggGroupSprites[(int)id] = Resources.Load<Sprite>("EggGroups/EggGroup_" + id.ToString());
         }
-        return foodSprites[(int)id];
+        return eggGroupSprites[(int)id];
     }
 
     public static bool isEggUnlocked(eRaces id)
@@ -67,13 +67,13 @@ public static class EggsGroupDataManager
     public static List<eRaces> GetUnlockedRaces()
     {
 
-        List<eRaces> temp = new List<eRaces>();
+        List<eRaces> unlockedRaces = new List<eRaces>();
         for (int i = 0; i < System.Enum.GetNames(typeof(eRaces)).Length; i++)
         {
             if (isEggUnlocked((eRaces)i))
-                temp.Add((eRaces)i);
+                unlockedRaces.Add((eRaces)i);
         }
-        return temp;
+        return unlockedRaces;
 
     }
 

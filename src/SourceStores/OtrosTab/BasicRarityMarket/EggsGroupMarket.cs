@@ -74,7 +74,7 @@ public class EggsGroupMarket : MonoBehaviour
         CanvasManager.instance.ChangeHeadetText(Google2u.Game.rowIds.Market_2);
         OrderedEggGroupsIds.Clear();
 
-        int temp = Mathf.Clamp((PageID * slots.Length) - 3, 0, 100);
+        int offset = Mathf.Clamp((PageID * slots.Length) - 3, 0, 100);
         for (int i = 0; i < EggsGroupDataManager.TotalGroups; i++)
         {
             if (EggsGroupDataManager.isEggUnlocked((eRaces)i) && i != 0)
@@ -105,7 +105,7 @@ public class EggsGroupMarket : MonoBehaviour
 
         for (int i = 0; i < slots.Length; i++)
         {
-            slots[i].GroupID = OrderedEggGroupsIds[i + temp];
+            slots[i].GroupID = OrderedEggGroupsIds[i + offset];
             slots[i].DrawEggGroup();
         }
         PurchaseEggGroupButton.SetActive(!(EggsGroupDataManager.LockedGroupCount == 0));

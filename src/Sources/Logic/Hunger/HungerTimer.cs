@@ -69,7 +69,7 @@ public class HungerTimer : MonoBehaviour
             else
             {
                 float t = Mathf.Clamp(totalSeconds - cooldownseconds, 0, totalTimeWithoutCoolDown);
-                HungerBehaviour.hungerValue = 100f - (t / (float)totalTimeWithoutCoolDown) * 100;
+                HungerBehaviour.hungerValue = 100f - (t / totalTimeWithoutCoolDown) * 100;
             }
             yield return new WaitForSeconds(2f);
         }

@@ -83,7 +83,7 @@ public class LoveBehaviour : MonoBehaviour
     private void SayNo()
     {
         SpriteController.instance.ChangeAnimationTo("No");
-        AudioManager.instance.PlaySound((eSoundClips)Random.Range(48, 50));
+        AudioManager.instance.PlaySound((eSoundClips)Random.Range((int)eSoundClips.no1, (int)eSoundClips.no2 + 1));
     }
 
     public void Finish()

@@ -50,22 +50,22 @@ public class LoveTimer : MonoBehaviour {
 
     IEnumerator SetLoveTimer()
     {
-        bool isBeingHappy = false;
+        bool isBeingSad = false;
         while ((UnbiasedTime.Instance.Now() - DateEvents.GetDate(timerString)).TotalSeconds <= totalTimeWithCooldown)
         {
             int totalSeconds = (int)(UnbiasedTime.Instance.Now() - DateEvents.GetDate(timerString)).TotalSeconds;
 
-            if (!isBeingHappy)
+            if (!isBeingSad)
             {
                 SpriteController.instance.ChangeAnimationTo("Sad");
-                isBeingHappy = true;
+                isBeingSad = true;
             }
             if (totalSeconds <= cooldownseconds)
                 LoveBehaviour.loveValue = 100;
             else
             {
                 float t = Mathf.Clamp(totalSeconds - cooldownseconds,0, totalTimeWithoutCoolDown);
-                LoveBehaviour.loveValue = 100f - (t / (float)totalTimeWithoutCoolDown) * 100;
+                LoveBehaviour.loveValue = 100f - (t / totalTimeWithoutCoolDown) * 100;
             }
             yield return new WaitForSeconds(2f);
         }

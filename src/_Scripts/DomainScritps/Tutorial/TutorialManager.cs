@@ -37,7 +37,7 @@ public class TutorialManager : MonoBehaviour
 			
 			PlayerPrefs.DeleteAll();
 			AxolotlEvolution.SetAge(eAxolotlAge.ADULT);
-            AxolotlEvolution.SetExp(ExperienceBehaviour.experienceNedded[2]);
+            AxolotlEvolution.SetExp(ExperienceBehaviour.experienceNedded[(int)eAxolotlAge.CHILD]);
 			AxolotlEvolution.SetAxolotlIdentifier(eAxolType.Pink_Simple);
 			AxolotlStats.ResetAllStats();
 

@@ -6,7 +6,7 @@ public class ItemPage : MonoBehaviour
     private int DisplayRoom;
 
     public ItemSlot[] _slots;
-    public int PageLimit { get { return Mathf.CeilToInt((float)ItemController.ItemLimits[DisplayRoom] / (float)slots.Length) - 1; } }
+    public int PageLimit { get { return Mathf.CeilToInt((float)ItemController.ItemLimits[DisplayRoom] / slots.Length) - 1; } }
 
     public ItemSlot[] slots
     {

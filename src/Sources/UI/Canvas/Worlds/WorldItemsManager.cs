@@ -144,7 +144,7 @@ public class WorldItemsManager : MonoBehaviour
         Debug.Log("Camera");
 
 
-        Camera.main.transform.position = new Vector3(Mathf.Clamp((float)items[lastItemID].transform.position.x,-12.627f,12.627f) ,Camera.main.transform.position.y, Camera.main.transform.position.z);
+        Camera.main.transform.position = new Vector3(Mathf.Clamp(items[lastItemID].transform.position.x,-12.627f,12.627f) ,Camera.main.transform.position.y, Camera.main.transform.position.z);
         yield return new WaitForSeconds(0.5f);
 
         AudioManager.instance.PlaySound(eSoundClips.itemPoof);
