@@ -65,12 +65,8 @@ namespace VoxelBusters.NativePlugins
 
     public class UI
     {
-        /// <summary>The last share sheet is anchored (as an iPad popover) at the last touch.</summary>
-        public bool PopoverAtLastTouch { get; private set; }
-
         public void SetPopoverPointAtLastTouchPosition()
         {
-            PopoverAtLastTouch = true;
         }
     }
 
@@ -78,12 +74,8 @@ namespace VoxelBusters.NativePlugins
     {
         public delegate void SharingCompletion(eShareResult _result);
 
-        /// <summary>Every share sheet shown, in order.</summary>
-        public readonly List<ShareSheet> Shown = new List<ShareSheet>();
-
         public void ShowView(ShareSheet _shareView, SharingCompletion _onCompletion)
         {
-            Shown.Add(_shareView);
             string line = "share: " + _shareView.Text;
             if (!string.IsNullOrEmpty(_shareView.URL))
                 line += " " + _shareView.URL;
@@ -100,11 +92,9 @@ namespace VoxelBusters.NativePlugins
     {
         /// <summary>The local notifications scheduled and not cancelled, in order.</summary>
         public readonly List<CrossPlatformNotification> ScheduledNotifications = new List<CrossPlatformNotification>();
-        public NotificationType RegisteredTypes { get; private set; }
 
         public void RegisterNotificationTypes(NotificationType _notificationTypes)
         {
-            RegisteredTypes = _notificationTypes;
             Console.WriteLine("notifications: registered " + _notificationTypes);
         }
 
@@ -132,19 +122,13 @@ namespace VoxelBusters.NativePlugins
 
     public class Utility
     {
-        public int ApplicationIconBadgeNumber { get; private set; }
-        /// <summary>Every store link opened, in order.</summary>
-        public readonly List<string> OpenedStoreLinks = new List<string>();
-
         public void SetApplicationIconBadgeNumber(int _badgeNumber)
         {
-            ApplicationIconBadgeNumber = _badgeNumber;
             Console.WriteLine("badge: " + _badgeNumber);
         }
 
         public void OpenStoreLink(string _applicationID)
         {
-            OpenedStoreLinks.Add(_applicationID);
             Console.WriteLine("store link: " + _applicationID);
         }
     }

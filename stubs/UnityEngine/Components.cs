@@ -42,7 +42,6 @@ namespace UnityEngine
     {
         readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         internal Material() { }
-        public Material(Material source) { name = source.name; }
         public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
         public Vector2 GetTextureOffset(string property) => offsets.TryGetValue(property, out Vector2 v) ? v : Vector2.zero;
         public void SetTextureOffset(string property, Vector2 offset) => offsets[property] = offset;
@@ -51,7 +50,6 @@ namespace UnityEngine
     public class Renderer : Behaviour
     {
         public Material material;
-        public Material sharedMaterial { get => material; set => material = value; }
     }
     public class SpriteRenderer : Renderer
     {
@@ -85,8 +83,6 @@ namespace UnityEngine
         }
         public bool GetBool(string name) => values.TryGetValue(name, out object v) && v is bool b && b;
         public void SetInteger(string name, int value) => values[name] = value;
-        public int GetInteger(string name) => values.TryGetValue(name, out object v) && v is int i ? i : 0;
-        public void SetFloat(string name, float value) => values[name] = value;
         public void Play(string stateName) => state = stateName;
         public void Play(int stateNameHash, int layer, float normalizedTime) => state = "#" + stateNameHash + " at " + normalizedTime;
         public void Rebind() { values.Clear(); triggers.Clear(); }
@@ -98,9 +94,8 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1;
         public bool loop;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = clip != null; if (clip != null) PlayerHost.Output("sound: " + clip.name); }
-        public void Stop() => isPlaying = false;
+        public void Play() { if (clip != null) PlayerHost.Output("sound: " + clip.name); }
+        public void Stop() { }
         public void PlayOneShot(AudioClip c) { if (c != null) PlayerHost.Output("sound: " + c.name); }
     }
     public static class AudioListener

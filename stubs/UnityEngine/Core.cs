@@ -22,7 +22,6 @@ namespace UnityEngine
         internal bool destroyed;
         string objectName;
         public virtual string name { get => objectName; set => objectName = value; }
-        public int GetInstanceID() => id;
 
         static bool IsNull(Object o) => o is null || o.destroyed;
         public static bool operator ==(Object a, Object b) => IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
@@ -35,7 +34,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object => (T)PlayerHost.Clone(original, null, null, null);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)PlayerHost.Clone(original, parent, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)PlayerHost.Clone(original, null, position, rotation);
-        public static void Destroy(Object o) => PlayerHost.Destroy(o);
         public static T FindObjectOfType<T>() where T : Object => PlayerHost.ActiveComponents().OfType<T>().FirstOrDefault();
         public static T[] FindObjectsOfType<T>() where T : Object => PlayerHost.ActiveComponents().OfType<T>().ToArray();
     }
@@ -43,11 +41,10 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool self = true, inScene = true;
+        internal bool isActiveSelf = true, inScene = true;
         public string tag = "Untagged";
         public int layer;
         public Transform transform { get; internal set; }
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] types)
         {
             this.name = name;
@@ -58,13 +55,13 @@ namespace UnityEngine
             foreach (Type t in types) if (t != typeof(RectTransform) && t != typeof(Transform)) AddComponent(t);
         }
         public GameObject gameObject => this;
-        public bool activeSelf => self;
-        public bool activeInHierarchy => self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeSelf => isActiveSelf;
+        public bool activeInHierarchy => isActiveSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value)
         {
-            if (self == value) return;
+            if (isActiveSelf == value) return;
             bool was = activeInHierarchy;
-            self = value;
+            isActiveSelf = value;
             if (was != activeInHierarchy) PlayerHost.ActivationChanged(this, !was);
         }
         public bool CompareTag(string t) => tag == t;
@@ -84,7 +81,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
             PlayerHost.Subtree(this, includeInactive).SelectMany(g => g.components.OfType<T>()).ToArray();
-        public void SendMessage(string method) => PlayerHost.SendMessage(this, method);
     }
 
     public class Component : Object
@@ -153,17 +149,16 @@ namespace UnityEngine
     {
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
-        Vector3 local;
+        Vector3 localPos;
         Quaternion localRot = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
-        public Vector3 localPosition { get => local; set => local = value; }
+        public Vector3 localPosition { get => localPos; set => localPos = value; }
         public Quaternion localRotation { get => localRot; set => localRot = value; }
-        public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
         public Vector3 lossyScale => parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
         public Vector3 position
         {
-            get => parentTransform == null ? local : parentTransform.TransformPoint(local);
-            set => local = parentTransform == null ? value : parentTransform.InverseTransformPoint(value);
+            get => parentTransform == null ? localPos : parentTransform.TransformPoint(localPos);
+            set => localPos = parentTransform == null ? value : parentTransform.InverseTransformPoint(value);
         }
         public Quaternion rotation
         {
@@ -172,7 +167,6 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
         public Vector3 InverseTransformPoint(Vector3 p)
         {
@@ -202,9 +196,6 @@ namespace UnityEngine
             }
             if (was != gameObject.activeInHierarchy) PlayerHost.ActivationChanged(gameObject, !was);
         }
-        public int childCount => children.Count;
-        public Transform GetChild(int i) => children[i];
-        public int GetSiblingIndex() => parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
         public void SetSiblingIndex(int i)
         {
             if (parentTransform == null) return;
@@ -218,7 +209,6 @@ namespace UnityEngine
                 if ((t = t.children.FirstOrDefault(c => c.name == part)) == null) return null;
             return t;
         }
-        public bool IsChildOf(Transform p) => this == p || (parentTransform != null && parentTransform.IsChildOf(p));
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 
@@ -241,6 +231,6 @@ namespace UnityEngine
     public static class RectTransformUtility
     {
         /// <summary>Through the camera; without one (an overlay canvas) world units are screen pixels.</summary>
-        public static Vector2 WorldToScreenPoint(Camera cam, Vector3 worldPoint) => cam == null ? (Vector2)worldPoint : (Vector2)cam.WorldToScreenPoint(worldPoint);
+        public static Vector2 WorldToScreenPoint(Camera cam, Vector3 worldPoint) => cam == null ? worldPoint : cam.WorldToScreenPoint(worldPoint);
     }
 }

@@ -21,7 +21,6 @@ namespace UnityEngine
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<(Animator animator, float due, string method)> clipEvents = new List<(Animator, float, string)>();
         static readonly HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
-        static readonly List<Object> toDestroy = new List<Object>();
         static readonly Dictionary<int, (string name, Action build)> scenes = new Dictionary<int, (string, Action)>();
         static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
@@ -56,14 +55,12 @@ namespace UnityEngine
         public static string AnimatorState(Animator a) => string.Join(" ", a.Values.Select(kv => kv.Key + "=" + kv.Value))
             + (a.triggers.Count > 0 ? " triggers: " + string.Join(",", a.triggers) : "") + (a.state != null ? " state: " + a.state : "");
         public static IEnumerable<GameObject> SceneRoots => objects.Where(g => g.transform.parent == null).ToList();
-        public static string SceneName { get; private set; }
 
         public static void LoadScene(int index)
         {
             foreach (GameObject g in objects.ToList()) if (g.transform.parent == null) DestroyNow(g);
             objects.Clear(); coroutines.Clear(); clipEvents.Clear(); touching.Clear();
             live = false;
-            SceneName = scenes[index].name;
             scenes[index].build();
             live = true;
             levelLoadTime = Time.time;
@@ -102,8 +99,6 @@ namespace UnityEngine
             }
             Broadcast("LateUpdate", true);
             Resume(c => c.wait is WaitForEndOfFrame);
-            foreach (Object o in toDestroy.ToList()) DestroyNow(o);
-            toDestroy.Clear();
             Input.EndFrame();
             if (pendingScene >= 0) { int s = pendingScene; pendingScene = -1; LoadScene(s); }
         }
@@ -134,7 +129,6 @@ namespace UnityEngine
             for (int i = 1; i <= steps; i++)
             {
                 Vector3 p = Vector3.Lerp(from, to, i / (float)steps);
-                data.delta = p - Input.mousePosition;
                 data.position = p;
                 Input.Move(p);
                 any |= Send<IDragHandler>(g, h => h.OnDrag(data));
@@ -225,7 +219,6 @@ namespace UnityEngine
             }
         }
 
-        internal static void Destroy(Object o) { if (!toDestroy.Contains(o)) toDestroy.Add(o); }
         static void DestroyNow(Object o)
         {
             if (o == null) return;
@@ -239,13 +232,6 @@ namespace UnityEngine
                     objects.Remove(d);
                 }
                 g.transform.parent?.children.Remove(g.transform);
-            }
-            else if (o is Component c)
-            {
-                Sleep(c);
-                if (c is Behaviour b && b.awoken) Invoke(b, "OnDestroy");
-                c.gameObject.components.Remove(c);
-                c.destroyed = true;
             }
         }
 
@@ -299,7 +285,7 @@ namespace UnityEngine
         {
             lastPointerTarget = g;
             Input.mousePosition = at;
-            return new PointerEventData(EventSystem.current) { position = at, pressPosition = at, pointerPress = g };
+            return new PointerEventData(EventSystem.current) { position = at };
         }
 
         // ---- coroutines ----
@@ -418,7 +404,7 @@ namespace UnityEngine
 
         internal static Object Clone(Object original, Transform parent, Vector3? position, Quaternion? rotation)
         {
-            GameObject source = original is Component oc ? oc.gameObject : (GameObject)original;
+            GameObject source = original is Component originalComponent ? originalComponent.gameObject : (GameObject)original;
             var map = new Dictionary<object, object>();
             cloning = true;
             GameObject copy = CloneTree(source, map);
@@ -436,7 +422,7 @@ namespace UnityEngine
         static GameObject CloneTree(GameObject g, Dictionary<object, object> map)
         {
             var copy = new GameObject(g.name, g.transform is RectTransform ? new[] { typeof(RectTransform) } : Type.EmptyTypes)
-            { tag = g.tag, layer = g.layer, self = g.self };
+            { tag = g.tag, layer = g.layer, isActiveSelf = g.isActiveSelf };
             map[g] = copy;
             map[g.transform] = copy.transform;
             copy.transform.localPosition = g.transform.localPosition;

@@ -22,21 +22,20 @@ namespace UnityEngine
     public static class Input
     {
         static bool down, held, up;
-        static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysHeld = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
         public static Vector3 mousePosition { get; internal set; }
         public static int touchCount => 0;
         public static bool GetMouseButtonDown(int button) => button == 0 && down;
         public static bool GetMouseButton(int button) => button == 0 && held;
         public static bool GetMouseButtonUp(int button) => button == 0 && up;
         public static bool GetKeyDown(KeyCode k) => keysDown.Contains(k);
-        public static bool GetKey(KeyCode k) => keysHeld.Contains(k);
         public static bool GetKeyUp(KeyCode k) => keysUp.Contains(k);
 
         internal static void Press(Vector3 at) { mousePosition = at; down = held = true; }
         internal static void Move(Vector3 to) => mousePosition = to;
         internal static void Release() { held = false; up = true; }
-        internal static void KeyDown(KeyCode k) { keysDown.Add(k); keysHeld.Add(k); }
-        internal static void KeyUp(KeyCode k) { keysHeld.Remove(k); keysUp.Add(k); }
+        internal static void KeyDown(KeyCode k) { keysDown.Add(k); }
+        internal static void KeyUp(KeyCode k) { keysUp.Add(k); }
         internal static void EndFrame() { down = up = false; keysDown.Clear(); keysUp.Clear(); }
     }
 
@@ -69,7 +68,6 @@ namespace UnityEngine
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteKey(string key) => values.Remove(key);
         public static void DeleteAll() => values.Clear();
-        public static void Save() { }
         public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0) => values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
         public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
