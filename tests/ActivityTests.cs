@@ -1,4 +1,4 @@
-// Activities (jobs 26 to 35): each job played from the example start, and the rules they rest on.
+// Activities: each flow played from the example start, and the rules they rest on.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Book, shops and settings (jobs 13 to 25): each job played from the example start, and the rules they rest on.
+// Book, shops and settings: each flow played from the example start, and the rules they rest on.
 using System;
 using System.Globalization;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Care (jobs 2 and 4 to 12): each job played from the example start, and the rules they rest on.
+// Care: each flow played from the example start, and the rules they rest on.
 using System;
 using System.Globalization;
 using System.Linq;
