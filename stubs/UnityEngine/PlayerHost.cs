@@ -118,27 +118,26 @@ namespace UnityEngine
         }
         /// <summary>A drag of the object to a screen point over a few frames: the mouse is held meanwhile.
         /// At release the object under the pointer, when there is one, gets the drop (before the drag ends, as in Unity).</summary>
-        public static bool Drag(GameObject g, Vector3 to, GameObject under = null, int steps = 10)
+        public static void Drag(GameObject g, Vector3 to, GameObject under = null, int steps = 10)
         {
             Vector3 from = ScreenPosition(g);
             var data = Pointer(g, from);
             Input.Press(from);
-            bool any = Send<IPointerDownHandler>(g, h => h.OnPointerDown(data));
+            Send<IPointerDownHandler>(g, h => h.OnPointerDown(data));
             Frame();
-            any |= Send<IBeginDragHandler>(g, h => h.OnBeginDrag(data));
+            Send<IBeginDragHandler>(g, h => h.OnBeginDrag(data));
             for (int i = 1; i <= steps; i++)
             {
                 Vector3 p = Vector3.Lerp(from, to, i / (float)steps);
                 data.position = p;
                 Input.Move(p);
-                any |= Send<IDragHandler>(g, h => h.OnDrag(data));
+                Send<IDragHandler>(g, h => h.OnDrag(data));
                 Frame();
             }
             Input.Release();
-            any |= Send<IPointerUpHandler>(g, h => h.OnPointerUp(data));
-            if (under != null) any |= Send<IDropHandler>(under, h => h.OnDrop(data));
-            any |= Send<IEndDragHandler>(g, h => h.OnEndDrag(data));
-            return any;
+            Send<IPointerUpHandler>(g, h => h.OnPointerUp(data));
+            if (under != null) Send<IDropHandler>(under, h => h.OnDrop(data));
+            Send<IEndDragHandler>(g, h => h.OnEndDrag(data));
         }
         public static void Press(Vector3 screen) => Input.Press(screen);
         public static void Move(Vector3 screen) => Input.Move(screen);
