@@ -36,7 +36,7 @@ public class CareTests
         Assert.Equal("DONE", run.Prefs["FIRST_TUTORIAL_"]);
         Assert.Equal(100, run.Int("MONEY_AMMOUNT_"));
         Assert.Equal(1, run.Int("DECORATION_0_0"));
-        Assert.Equal(1, run.Int("AXOLOTLAGE_"));
+        Assert.Equal((int)eAxolotlAge.BABY, run.Int("AXOLOTLAGE_"));
     }
 
     [Fact]
@@ -143,9 +143,9 @@ public class CareTests
         Assert.InRange(run.Int(key), min, max);
         Assert.Contains("Open image=Open [button]", run.After("show Canvas/Gacha/Open"));
         Assert.Contains("Pet/Skins/Egg/Egg sprite=", run.After("show Pet/Skins/Egg"));
-        Assert.Equal(19, run.Int("SERPENTPATH_COLORA_" + paths));
+        Assert.Equal((int)eAxolType.Pink_Simple, run.Int("SERPENTPATH_COLORA_" + paths));
         Assert.Equal(paths + 1, run.Int("SERPENTPATH_COUNT"));
-        Assert.Equal(0, run.Int("AXOLOTLAGE_"));
+        Assert.Equal((int)eAxolotlAge.EGG, run.Int("AXOLOTLAGE_"));
         Assert.Equal(0, run.Float("EXPERIENCE_"));
     }
 
@@ -175,7 +175,7 @@ public class CareTests
     public void ReachingChildOnEveryThirdPathAsksForARating(string button, int later)
     {
         Played run = Play.Run(Evolve + Taps(10) + "wait 3\nshow Canvas/RateUs\nclick Canvas/RateUs/" + button + "\nshow Canvas/RateUs/Rate",
-            Stats(0, Save.Done(1, paths: 2).Set("EXPERIENCE_", 25f)));
+            Stats(0, Save.Done((int)eAxolotlAge.BABY, paths: 2).Set("EXPERIENCE_", 25f)));
         Assert.Contains("Canvas/RateUs/Later image=Later [button]", run.After("show Canvas/RateUs"));
         Assert.Equal(button == "Rate", run.Output.Contains("store link: "));
         Assert.Contains("(Canvas/RateUs/Rate is not active)", run.After("show Canvas/RateUs/Rate"));

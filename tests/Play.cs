@@ -42,8 +42,8 @@ public sealed class Save
     }
     public Save Date(string key, DateTime date) => Set("SavedTime_Key_" + dates++, key).Set(key, date.ToString());
     /// <summary>A finished first tutorial: an adult Pink_Simple, food 0 in the menu, all stats just filled.</summary>
-    public static Save Done(int age = 3, int paths = 1, int coins = 0) => new Save().Set("FIRST_TUTORIAL_", "DONE").Set("ForceFoodId1", 1).Set("SlotFood_0", 0)
-        .Set("AXOLOTLAGE_", age).Set("EXPERIENCE_", 0f).Set("AXOLOTLTYPE_ID_", 19).Set("SERPENTPATH_COUNT", paths).Set("MONEY_AMMOUNT_", coins);
+    public static Save Done(int age = (int)eAxolotlAge.ADULT, int paths = 1, int coins = 0) => new Save().Set("FIRST_TUTORIAL_", "DONE").Set("ForceFoodId1", 1).Set("SlotFood_0", 0)
+        .Set("AXOLOTLAGE_", age).Set("EXPERIENCE_", 0f).Set("AXOLOTLTYPE_ID_", (int)eAxolType.Pink_Simple).Set("SERPENTPATH_COUNT", paths).Set("MONEY_AMMOUNT_", coins);
     public Save Full() => Date("LoveTimerStart", DateTime.Now).Date("HungerTimeStart", DateTime.Now).Date("CleanTimerStart", DateTime.Now);
     public override string ToString() => text.ToString();
 }

@@ -9,8 +9,8 @@ public class StartTests
         Played run = Play.Run("show Canvas/Tutorial/Dialog/Text\nshow Pet/Skins/Adult/Head", new Save().Set("MONEY_AMMOUNT_", 500));
         Assert.Contains("text=\"Hello! Welcome to your new home.\"", run.After("show Canvas/Tutorial/Dialog/Text"));
         Assert.Contains("sprite=Pink_Simple_head", run.After("show Pet/Skins/Adult/Head"));
-        Assert.Equal(3, run.Int("AXOLOTLAGE_"));
-        Assert.Equal(19, run.Int("AXOLOTLTYPE_ID_"));
+        Assert.Equal((int)eAxolotlAge.ADULT, run.Int("AXOLOTLAGE_"));
+        Assert.Equal((int)eAxolType.Pink_Simple, run.Int("AXOLOTLTYPE_ID_"));
         Assert.Equal(0, run.Int("SlotFood_0"));
         Assert.False(run.Prefs.ContainsKey("MONEY_AMMOUNT_"));
     }
